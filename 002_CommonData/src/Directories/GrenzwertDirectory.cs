@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+
+using Common.Data.Grenzwerte;
+
+using Common.ManholeUtil;
+
+using BrideBex.Common.Data;
+using BrideBex.Common.Data.Reader;
+using BrideBex.Common.Hashes;
+using BrideBex.Common.Notification;
+using BrideBex.Common.Setttings;
+
+namespace Common.Data.Directories
+{
+    /// <summary>
+    /// Limit tables for one manhole type. For Manschettenschacht nothing is loaded and every table
+    /// stays at its default.
+    /// </summary>
+    public class GrenzwertDirectory : IDirectoryRegion
+    {
+        public CsvData<Anschlussnennweiten> OutletsNw { get; set; } = new CsvData<Anschlussnennweiten>(';');
+
+        public CsvData<Anschlussnennweiten> InletsNw { get; set; } = new CsvData<Anschlussnennweiten>(';');
+
+        public CsvData<AltitudeData> AltitudeLimites { get; set; } = new CsvData<AltitudeData>(';');
+
+        public CsvData<BanquetRaiseData> BanquetRaise { get; set; } = new CsvData<BanquetRaiseData>(';');
+
+        public IEnumerable<StahlkernhoheData> Stahlkernhohe { get; set; } = Enumerable.Empty<StahlkernhoheData>();
+
+        public CsvData<GradientLimitsData> GradientLimits { get; set; } = new CsvData<GradientLimitsData>(';');
+
+        public CsvData<GradientLimitsData> InletsGradientLimits { get; set; } = new CsvData<GradientLimitsData>(';');
+
+        public IEnumerable<InnerDiameterData> InnerDiameters { get; private set; } = Enumerable.Empty<InnerDiameterData>();
+
+        public AngleFileData AngleLimits { get; set; } = new AngleFileData();
+
+        public void Load(ManholeType manholeType, string path)
+        {
+            if (manholeType != ManholeType.Manschettenschacht)
+            {
+                _ = OutletsNw.LoadData(Path.Combine(path, "Anschlussnennweiten.CSV"));
+                _ = InletsNw.LoadData(Path.Combine(path, "AnschlussnennweitenZulauf.CSV"));
+                _ = AltitudeLimites.LoadData(Path.Combine(path, "Höhenunterschied.CSV"));
+                _ = BanquetRaise.LoadData(Path.Combine(path, "AbstandOKbisBankett.CSV"));
+                _ = GradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_max.CSV"));
+
+                // When no inlet-specific gradient file exists, inlets use the outlet gradient
+                // table.
+                if (File.Exists(Path.Combine(path, "Anschlussgefälle_maxZulauf.CSV")))
+                {
+                    _ = InletsGradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_maxZulauf.CSV"));
+                }
+                else
+                {
+                    _ = InletsGradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_max.CSV"));
+                }
+
+                // Waits for the reads synchronously, so the properties are set before Load
+                // returns.
+                Task.Run(async () =>
+                {
+                    using (CsvReader<InnerDiameterData> reader = new(Path.Combine(path, "Innendurchmesser.CSV"), ';'))
+                    {
+                        IEnumerable<InnerDiameterData> csvData = await reader.ReadCsv();
+                        InnerDiameters = csvData;
+                    }
+
+                    // A missing Stahlkernhohe file is tolerated and leaves the list empty. A
+                    // missing Innendurchmesser file is not caught.
+                    try
+                    {
+                        using CsvReader<StahlkernhoheData> reader = new(Path.Combine(path, "Stahlkernhohe.CSV"), ';');
+                        IEnumerable<StahlkernhoheData> csvData = await reader.ReadCsv();
+                        Stahlkernhohe = csvData;
+                    }
+                    catch (FileNotFoundException) { }
+                }).Wait();
+
+                AngleLimits.Load(path);
+            }
+            // Runs for every type. It must run exactly once per load, because a second pass would
+            // divide the values by 1000 again.
+            AfterLoad();
+        }
+
+        private void AfterLoad()
+        {
+            for (var i = 0; i < AltitudeLimites.Data.Count(); i++)
+            {
+                AltitudeData? x = AltitudeLimites.Data.ElementAt(i);
+                if (x == null || x.Altitudes == null)
+                {
+                    continue;
+                }
+
+                // The keys are copied first, because the values are written inside the loop.
+                var keys = x.Altitudes.Keys.ToArray();
+                for (var j = 0; j < keys.Length; j++)
+                {
+                    var y = keys.ElementAt(j);
+                    // For example, 250 in the file becomes 0.25.
+                    x.Altitudes[y] /= 1000d;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Common.Data.Schachtaufbau;
+
+namespace Common.Data.Extensions
+{
+    internal class ConstructionExtension
+    {
+
+    }
+}

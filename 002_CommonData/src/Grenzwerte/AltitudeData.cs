@@ -1,0 +1,15 @@
+using BrideBex.Common.Data;
+using System.Collections.Generic;
+using System;
+
+namespace Common.Data.Grenzwerte
+{
+    public sealed class AltitudeData
+    {
+        [CsvHeader("Maximaler zulaessiger Hoehenversatz Dhz bei entsprechender Nennweite", false)]
+        public string Type { get; set; }
+
+        [CsvHeaderGroup]
+        public Dictionary<int, double> Altitudes { get; set; }
+    }
+}

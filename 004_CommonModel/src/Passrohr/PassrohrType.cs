@@ -1,0 +1,17 @@
+using Common.ManholeUtil;
+using Passrohr.Data;
+using System.ComponentModel;
+
+namespace Common.Model.Passrohr
+{
+    /// <summary>
+    /// Each material names its file type and the folder that holds its pipe data.
+    /// </summary>
+    public enum PassrohrType
+    {
+        [Description("PP"), FileTypeAttribute(FileType.PP), Path("PP Rohre")]
+        PP, 
+        [Description("CENTUB"), FileTypeAttribute(FileType.CENTUB), Path("CENTUB Rohre")]
+        CENTUB,
+    }
+}

@@ -1,0 +1,38 @@
+using Passrohr.Data.Grenzwerte;
+using BrideBex.Common.Data.Reader;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+
+namespace Passrohr.Data
+{
+    public class GrenzwertData
+    {
+        public IEnumerable<LengthRangeData> LengthRanges;
+        public IEnumerable<ArticleNumbersData> ArticleNumbers;
+
+        public void Load(string path)
+        {
+            using (var reader = new CsvReader<ArticleNumbersData>(Path.Combine(path, "ArtikelNummern.csv")))
+            {
+                // Continuation is not awaited, so ArticleNumbers may still be null when Load
+                // returns.
+                reader.ReadCsv().ContinueWith(x =>
+                {
+                    ArticleNumbers = x.Result;
+                });
+            }
+
+            // Blocks until Laenge.csv is read, so LengthRanges is set once Load returns.
+            Task.Run(async () =>
+            {
+                using (var reader = new CsvReader<LengthRangeData>(Path.Combine(path, "Laenge.csv")))
+                {
+                    var result = await reader.ReadCsv();
+                    LengthRanges = result;
+                }
+            }).Wait();
+        }
+    }
+}

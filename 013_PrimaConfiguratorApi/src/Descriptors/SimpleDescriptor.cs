@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Globalization;
+using Common.Model;
+
+namespace PrimaConfiguratorApi.Descriptors
+{
+    /// <summary>
+    /// Holds a value fixed when it was constructed; the model passed to GetEntries is ignored.
+    /// </summary>
+    internal class SimpleDescriptor : IDescriptor
+    {
+        private readonly string Identifier;
+        private readonly string Value;
+
+        public SimpleDescriptor(string identifer, string value)
+        {
+            Identifier = identifer;
+            Value = value;
+        }
+
+        public SimpleDescriptor(string identifer, int value)
+        {
+            Identifier = identifer;
+            Value = value.ToString();
+        }
+
+        public SimpleDescriptor(string identifer, double value)
+        {
+            Identifier = identifer;
+            // Converted with invariant culture so decimals match those in computed entries.
+            Value = value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        public SimpleDescriptor(string identifer, bool value)
+        {
+            Identifier = identifer;
+            Value = value ? "True" : "False";
+        }
+
+        public IEnumerable<Entry> GetEntries(ManholeModel model)
+        {
+            return new List<Entry>() { new Entry(Identifier, Value) };
+        }
+    }
+}
