@@ -1,0 +1,2 @@
+// The libraries keep static state (CsvDataHelper.Password, ExcelData, PassrohrData).
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
