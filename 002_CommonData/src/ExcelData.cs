@@ -51,19 +51,19 @@ namespace Common.Data
             Construction.Load(m("Schachtaufbau"));
             Grenzwerte.Load(manholeType, m("Grenzwerte"));
             Base.Load(manholeType, m("Schachtboden"));
-            TopDirectoryData.Load(manholeType, m(""));
+            TopDirectoryData.Load(manholeType, m("Schachtabschluss"));
             InletsData.Load(manholeType, m("Schachtaufbau Dichtungen"));
             SealsDirectory.Load(manholeType, m("Dichtungen"));
             Instance.AnchorDirectoryInstance.Load(manholeType, m("Anker"));
             ArticleNumberDirectory.Load(manholeType, m("ArtikelNummern"));
             RubrikDirectory.Load(manholeType, m("Rubrik"));
 
-            if (manholeType != ManholeType.Patentverschluss)
+            if (manholeType != ManholeType.CENTUB_DURCHLAUFSCHACHT)
             {
                 Muffen.Load(m("Muffe"));
             }
 
-            if (manholeType.IsType(ManholeType.Mono, ManholeType.Original))
+            if (manholeType.IsType(ManholeType.CENTUB, ManholeType.CREMA))
             {
                 Task.Run(async () => await (Instance.PrimaData as IAsyncDirectoryRegion).Load(manholeType, m("PRIMA"))).Wait();
             }

@@ -27,25 +27,25 @@ namespace ManufacturingPlantApi
             }
             var entry = entries.FirstOrDefault(x => x.Plz == plz);
             // A postal code missing from the table is an error here, not
-            // ManufacturingPlant.Neither.
+            // ManufacturingPlant.UNKNOWN.
             if (entry == null)
             {
                 throw new InvalidPostalCodeException(plz.ToString());
             }
 
             // Each product type maps to its own column pair of the entry. Enum values without a
-            // case throw instead of returning Neither.
+            // case throw instead of returning UNKNOWN.
             switch (manholetype)
             {
-                case ManholeType.CentubMassschacht:
+                case ManholeType.CENTUB:
                     return entry.CENTUB_Massschacht.GetManufacturingPlant();
-                case ManholeType.CremaMassschacht:
+                case ManholeType.CREMA:
                     return entry.CREMA_Massschacht.GetManufacturingPlant();
-                case ManholeType.AlbelioNormschacht:
+                case ManholeType.ALBELIO:
                     return entry.ALBELIO_Normschacht.GetManufacturingPlant();
-                case ManholeType.CentubKanalrohr:
+                case ManholeType.KANALROHR:
                     return entry.CENTUB_KANALROHR.GetManufacturingPlant();
-                case ManholeType.CentubDurchlaufschacht:
+                case ManholeType.CENTUB_DURCHLAUFSCHACHT:
                     return entry.CENTUB_Durchlaufschacht.GetManufacturingPlant();
                 default:
                     throw new UnknownManholeTypeException();

@@ -26,7 +26,7 @@ namespace Passrohr.Data
                         new DN()
                         {
                             Text = $"DN {x.Name}",
-                            Diameter = int.Parse(Path.GetFileNameWithoutExtension(x.FullName))
+                            Diameter = int.Parse(System.IO.Path.GetFileNameWithoutExtension(x.FullName))
                         }));
         }
     }

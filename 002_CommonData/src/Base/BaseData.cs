@@ -84,9 +84,9 @@ namespace Common.Data.Base
 
             if (!Re2Directories.ContainsKey(diameter))
             {
-                // UB manholes load with the setting 1, all other types with 1000.
+                // CENTUB_DURCHLAUFSCHACHT bases load with the setting 1, all other types with 1000.
                 var re2Directory = new Re2Directory(1000);
-                if (ManholeType == ManholeType.UB)
+                if (ManholeType == ManholeType.CENTUB_DURCHLAUFSCHACHT)
                     re2Directory = new Re2Directory(1);
 
                 if (string.IsNullOrEmpty(Path)) return null;

@@ -7,7 +7,6 @@ using Common.ManholeUtil;
 
 using BrideBex.Common.Data;
 using BrideBex.Common.Data.CadFiles;
-using BrideBex.Common.Notification;
 
 namespace Common.Data.Directories
 {

@@ -1,4 +1,3 @@
-using Common.Data.Schachtbasis.Pipes;
 
 using Common.ManholeUtil;
 

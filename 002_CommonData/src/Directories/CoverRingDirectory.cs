@@ -19,8 +19,7 @@ namespace Common.Data.Directories
 
         public void Load(ManholeType manholeType, string path)
         {
-            // The result of LoadData is discarded, so a failed read leaves the table as it was.
-            _ = AllowedCoverRings.LoadData(Path.Combine(path, "Erlaubte_Konen.CSV"));
+            AllowedCoverRings.LoadData(Path.Combine(path, "Erlaubte_Konen.CSV"));
             CoverRingTypes.Load(path);
         }
     }

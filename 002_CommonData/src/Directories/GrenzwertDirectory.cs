@@ -9,14 +9,11 @@ using Common.ManholeUtil;
 
 using BrideBex.Common.Data;
 using BrideBex.Common.Data.Reader;
-using BrideBex.Common.Hashes;
-using BrideBex.Common.Notification;
-using BrideBex.Common.Setttings;
 
 namespace Common.Data.Directories
 {
     /// <summary>
-    /// Limit tables for one manhole type. For Manschettenschacht nothing is loaded and every table
+    /// Limit tables for one manhole type. For CENTUB_DURCHLAUFSCHACHT nothing is loaded and every table
     /// stays at its default.
     /// </summary>
     public class GrenzwertDirectory : IDirectoryRegion
@@ -41,23 +38,23 @@ namespace Common.Data.Directories
 
         public void Load(ManholeType manholeType, string path)
         {
-            if (manholeType != ManholeType.Manschettenschacht)
+            if (manholeType != ManholeType.CENTUB_DURCHLAUFSCHACHT)
             {
-                _ = OutletsNw.LoadData(Path.Combine(path, "Anschlussnennweiten.CSV"));
-                _ = InletsNw.LoadData(Path.Combine(path, "AnschlussnennweitenZulauf.CSV"));
-                _ = AltitudeLimites.LoadData(Path.Combine(path, "Höhenunterschied.CSV"));
-                _ = BanquetRaise.LoadData(Path.Combine(path, "AbstandOKbisBankett.CSV"));
-                _ = GradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_max.CSV"));
+                OutletsNw.LoadData(Path.Combine(path, "Anschlussnennweiten.CSV"));
+                InletsNw.LoadData(Path.Combine(path, "AnschlussnennweitenZulauf.CSV"));
+                AltitudeLimites.LoadData(Path.Combine(path, "Höhenunterschied.CSV"));
+                BanquetRaise.LoadData(Path.Combine(path, "AbstandOKbisBankett.CSV"));
+                GradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_max.CSV"));
 
                 // When no inlet-specific gradient file exists, inlets use the outlet gradient
                 // table.
                 if (File.Exists(Path.Combine(path, "Anschlussgefälle_maxZulauf.CSV")))
                 {
-                    _ = InletsGradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_maxZulauf.CSV"));
+                    InletsGradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_maxZulauf.CSV"));
                 }
                 else
                 {
-                    _ = InletsGradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_max.CSV"));
+                    InletsGradientLimits.LoadData(Path.Combine(path, "Anschlussgefälle_max.CSV"));
                 }
 
                 // Waits for the reads synchronously, so the properties are set before Load

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 
-using Common.Data.Parameters;
 using Common.Data.PRIMA;
 using Common.Data.PRIMA.Entries;
 

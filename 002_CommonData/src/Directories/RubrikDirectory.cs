@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 
-using Common.Data.General;
-using Common.Data.Parameters;
 using Common.Data.PRIMA;
 using Common.Data.Rubrik;
 

@@ -8,7 +8,6 @@ using Common.ManholeUtil;
 using BrideBex.Common.Data;
 using BrideBex.Common.Data.CadFiles;
 using BrideBex.Common.Data.Reader;
-using BrideBex.Common.Notification;
 
 namespace Common.Data.Directories
 {

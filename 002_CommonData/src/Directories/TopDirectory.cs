@@ -6,9 +6,6 @@ using Common.Data.Top;
 using Common.ManholeUtil;
 
 using BrideBex.Common.Data;
-using BrideBex.Common.Hashes;
-using BrideBex.Common.Notification;
-using BrideBex.Common.Setttings;
 
 namespace Common.Data.Directories
 {

@@ -25,7 +25,7 @@ namespace Common.Data.Extensions
             return data.Select(x => x.Diameter).Distinct();
         }
 
-        public static SealData GetInletData(string pipe, string seal, int diameter)
+        public static SealData GetInletData(this string pipe, string seal, int diameter)
         {
             var data = ExcelData.InletsData.Seals.Where(x => x.Pipe == pipe)
                                          .Where(x => x.Seal == seal)

@@ -9,7 +9,7 @@ namespace Common.Data.Extensions
     /// Static lookups over the limit tables in ExcelData.Grenzwerte. A missing table or row gives
     /// an empty result or 0, never an exception, except where noted.
     /// </summary>
-    public sealed class GrenzwertExtension
+    public static class GrenzwertExtension
     {
         /// <summary>
         /// Returns the connection diameters a base allows for a pipe type, in ascending order. It
@@ -161,7 +161,7 @@ namespace Common.Data.Extensions
         /// Returns the steel core heights marked Possible for a base, in table order. It is empty
         /// when the file was missing or was not loaded.
         /// </summary>
-        public static IEnumerable<int>? GetStahlkernhoheDict(string baseType)
+        public static IEnumerable<int>? GetStahlkernhoheDict(this string baseType)
         {
             IEnumerable<StahlkernhoheData>? data = null;
             data = ExcelData.Grenzwerte.Stahlkernhohe;

@@ -1,14 +1,13 @@
 namespace Common.Data.Rubrik
 {
     using BrideBex.Common.Data;
-    using BrideBex.Common.Data.Dictionary;
 
     using System.Collections.Concurrent;
 
     /// <summary>
     /// One row of Zuordnung_ART-PUB.CSV. The second argument to CsvHeader is false on every column.
     /// </summary>
-    public class RubrikData
+    public partial class RubrikData
     {
         [CsvHeader("Rubrik-Nummer", false)]
         public string NummerRubrik { get; set; }

@@ -2,7 +2,7 @@ using BrideBex.Common.Data;
 
 namespace Common.Data.Rubrik
 {
-    public class RubrikData
+    public partial class RubrikData
     {
         [CsvHeader("Art.Nr.", false)]
         public string ArticleNumber { get; set; }

@@ -1,7 +1,6 @@
 using Common.Data.Common;
 using BrideBex.Common.Data;
 using BrideBex.Common.Data.CadFiles;
-using BrideBex.Common.Data.Util;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using BrideBex.Common.Data;
 using BrideBex.Common.Data.Attributes;
-using BrideBex.Common.Data.Util;
 using System.Collections.Generic;
 
 namespace Common.Data.Seals

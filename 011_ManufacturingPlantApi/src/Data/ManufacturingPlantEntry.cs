@@ -28,7 +28,7 @@ namespace ManufacturingPlantApi.Data
 
         /// <summary>
         /// Only emptiness counts, not the cell's content. For example, cbp "x" with cbm "x" gives
-        /// CBP, cbp "" with cbm "x" gives CBM, and null with "" gives Neither.
+        /// CBP, cbp "" with cbm "x" gives CBM, and null with "" gives UNKNOWN.
         /// </summary>
         public static ManufacturingPlant GetManufacturingPlant(string cbp, string cbm)
         {
@@ -40,7 +40,7 @@ namespace ManufacturingPlantApi.Data
             {
                 return ManufacturingPlant.CBM;
             }
-            return ManufacturingPlant.Neither;
+            return ManufacturingPlant.UNKNOWN;
         }
     }
 }
