@@ -16,16 +16,28 @@ using Common.Model.Passrohr;
 using Albelio.Data;
 using Newtonsoft.Json;
 using PropertyChanged;
+using PrimaConfiguratorApi.Exporter;
 
 namespace Common.Model
 {
-    public class ExportDefaults
+    public class ExportDefaults : IExportDefaults
     {
         public string BetonGuete { get; set; } = "C40/50";
         public string Umweltklasse { get; set; } = "XA1";
         public string Winkeleingabe { get; set; } = "Grad";
         public string Endschacht { get; set; } = "False";
         public string Gewaehlte_Gerinnehoehe { get; set; } = "Frei wählbar";
+        public string GerinneTyp { get; set; } = "Standardgerinne";
+        public int MindestBetonUeberdeckungInnen { get; set; } = 20;
+        public bool AnzahlDerGerinneteile { get; set; } = false;
+
+        public string GetBetonGuete() => BetonGuete;
+        public string GetUmweltklasse() => Umweltklasse;
+        public string GetWinkeleingabe() => Winkeleingabe;
+        public string GetGerinneTyp() => GerinneTyp;
+        public int GetMindestBetonUeberdeckungInnen() => MindestBetonUeberdeckungInnen;
+        public string GetGewaehlteGerinnehoehe() => Gewaehlte_Gerinnehoehe;
+        public bool GetAnzahlDerGerinneteile() => AnzahlDerGerinneteile;
     }
 
     /// <summary>
@@ -64,7 +76,7 @@ namespace Common.Model
         /// </summary>
         public List<double> DimensionPoints = new List<double>();
         public double CoverHeight { get; set; } = 0;
-        public ManholeType ManholeType { get; set; } = ManholeType.Default;
+        public ManholeType ManholeType { get; set; } = ManholeType.UNKNOWN;
 
         public BaseModel Base { get; set; } = new BaseModel();
         public TopModel Top { get; set; } = new TopModel();

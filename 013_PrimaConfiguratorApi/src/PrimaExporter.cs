@@ -73,22 +73,22 @@ namespace PrimaConfiguratorApi
                 new SimpleDescriptor("Gerinnetyp", defaults.GetGerinneTyp()),
                 new FunctionDescriptor("Anzahl_der_Auslaeufe", (model) =>
                 {
-                    // STANDARD connections count as outlets here, so this total and the outlet
+                    // Outlet connections count as outlets here, so this total and the outlet
                     // entries below include them.
-                    return manhole.Base.Connections.Count(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.STANDARD) || ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.OUTLET));
+                    return manhole.Base.Connections.Count(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.Outlet) || ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.MainOutlet));
                 }),
                 new FunctionDescriptor("Anzahl_der_Zulaeufe", (model) =>
                 {
-                    return manhole.Base.Connections.Count(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.INLET));
+                    return manhole.Base.Connections.Count(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.Inlet));
                 }),
 
                 new MultiEntryDescriptor((model) =>
                 {
                     var list = new List<Entry>();
                     // The index passed on is the position within this filtered list, and it only
-                    // shapes names for INLET connections, so outlet names come from the type
+                    // shapes names for Inlet connections, so outlet names come from the type
                     // alone.
-                    var connections = model.Base.Connections.Where(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.STANDARD) || ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.OUTLET)).ToList();
+                    var connections = model.Base.Connections.Where(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.Outlet) || ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.MainOutlet)).ToList();
                     for(int i = 0; i < connections.Count(); i++)
                     {
                         list.AddRange(GetConnectionMapping(connections.ElementAt(i), i));
@@ -98,11 +98,11 @@ namespace PrimaConfiguratorApi
                 new MultiEntryDescriptor((model) =>
                 {
                     // The main inlet always comes first, ahead of the ordinary inlets, so one
-                    // inlet section is written even when there are no INLET connections.
+                    // inlet section is written even when there are no Inlet connections.
                     var list = new List<Entry>(); var mainInlet = GetConnectionMapping(model.Base.MainInlet, 0);
                     list.AddRange(mainInlet);
 
-                    var connections = model.Base.Connections.Where(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.INLET)).ToList();
+                    var connections = model.Base.Connections.Where(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.Inlet)).ToList();
                     for(int i = 0; i < connections.Count(); i++)
                     {
                         list.AddRange(GetConnectionMapping(connections.ElementAt(i), i));
@@ -141,11 +141,11 @@ namespace PrimaConfiguratorApi
 
                 new FunctionDescriptor("Muffentyp", (model) =>
                 {
-                    if (ManholeType.PEAK.Equals(model.ManholeType))
+                    if (ManholeType.CENTUB.Equals(model.ManholeType))
                     {
                         return "Spitzendprofilring";
                     }
-                    if (ManholeType.GROOVE.Equals(model.ManholeType))
+                    if (ManholeType.CREMA.Equals(model.ManholeType))
                     {
                         return "Falz Muffe";
                     }
@@ -159,7 +159,7 @@ namespace PrimaConfiguratorApi
                     double bottom = model.Base.Bottom;
                     double baseDiameterRaise = model.Base.BaseThicknessRaise;
                     double sleeveHeightTop = model.Base.SleeveHeightTop;
-                    if(ManholeType.GROOVE.Equals(model.ManholeType))
+                    if(ManholeType.CREMA.Equals(model.ManholeType))
                     {
                         // A groove socket has no top sleeve height to subtract, so it is left out
                         // of the clearance.
@@ -180,22 +180,22 @@ namespace PrimaConfiguratorApi
 
         /// <summary>
         /// Builds the entries for one connection; names depend on its type, and index only matters
-        /// for INLET names.
+        /// for Inlet names.
         /// </summary>
         private IEnumerable<Entry> GetConnectionMapping(ConnectionModel connection, int index = 0)
         {
-            // Stays "Zulauf" for INLET and any type not matched below.
+            // Stays "Zulauf" for Inlet and any type not matched below.
             var connectionType = "Zulauf";
 
             string getName(string prefix)
             {
-                if (ConnectionType.MAIN_INLET.Equals(connection.ConnectionType) || ConnectionType.OUTLET.Equals(connection.ConnectionType))
+                if (ConnectionType.MainInlet.Equals(connection.ConnectionType) || ConnectionType.MainOutlet.Equals(connection.ConnectionType))
                 {
                     return $"{prefix}_{connectionType}";
                 }
-                else if (ConnectionType.STANDARD.Equals(connection.ConnectionType))
+                else if (ConnectionType.Outlet.Equals(connection.ConnectionType))
                 {
-                    // STANDARD connections always get the suffix 2, whatever their position.
+                    // Outlet connections always get the suffix 2, whatever their position.
                     return $"{prefix}_{connectionType}_2";
                 }
                 else
@@ -224,11 +224,11 @@ namespace PrimaConfiguratorApi
                 }
             }
 
-            if (ConnectionType.MAIN_INLET.Equals(connection.ConnectionType))
+            if (ConnectionType.MainInlet.Equals(connection.ConnectionType))
             {
                 connectionType = "Einlauf";
             }
-            else if (ConnectionType.STANDARD.Equals(connection.ConnectionType) || ConnectionType.OUTLET.Equals(connection.ConnectionType))
+            else if (ConnectionType.Outlet.Equals(connection.ConnectionType) || ConnectionType.MainOutlet.Equals(connection.ConnectionType))
             {
                 connectionType = "Auslauf";
             }
@@ -243,23 +243,23 @@ namespace PrimaConfiguratorApi
                 new Entry($"{getName("Betonueberdeckung_aussen")}", connection.OuterConcreteCovering),
             };
 
-            if (ConnectionType.STANDARD.Equals(connection.ConnectionType) || ConnectionType.INLET.Equals(connection.ConnectionType))
+            if (ConnectionType.Outlet.Equals(connection.ConnectionType) || ConnectionType.Inlet.Equals(connection.ConnectionType))
             {
                 // Drop height is the connection altitude minus its sole jump; it is written only
-                // for STANDARD and INLET connections.
+                // for Outlet and Inlet connections.
                 mappings.Add(new Entry($"{getName("Absturzhoehe_RIM")}", connection.Altitude - connection.SoleJump));
             }
 
-            if (ConnectionType.STANDARD.Equals(connection.ConnectionType))
+            if (ConnectionType.Outlet.Equals(connection.ConnectionType))
             {
-                // OUTLET connections get no angle entry, as none of these branches matches them.
+                // MainOutlet connections get no angle entry, as none of these branches matches them.
                 mappings.Add(new Entry("Winkel_Auslauf_2_Grad", connection.Angle));
             }
-            else if (ConnectionType.MAIN_INLET.Equals(connection.ConnectionType))
+            else if (ConnectionType.MainInlet.Equals(connection.ConnectionType))
             {
                 mappings.Add(new Entry("Winkel_Einlauf_Grad", connection.Angle));
             }
-            else if (ConnectionType.INLET.Equals(connection.ConnectionType))
+            else if (ConnectionType.Inlet.Equals(connection.ConnectionType))
             {
                 mappings.Add(new Entry($"Winkel_Zulauf_Grad_{index + 1}", connection.Angle));
             }

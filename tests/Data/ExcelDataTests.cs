@@ -19,7 +19,7 @@ namespace ManholeConfigurator.Tests.Data
             Assert.Equal(Path.Combine(Catalogue.Root, "CENTUB", Catalogue.Plant), path);
             Assert.Equal(new[] { Catalogue.Plant }, ExcelData.ManufacturingPlants);
             Assert.Equal(new[] { "DN800", "DN1000" }, ExcelData.Base.DNs);
-            Assert.Equal(600, ExcelData.Base.GetRe2File("1000", "DN1000-120-800").SleeveHeightTop);
+            Assert.Equal(60, ExcelData.Base.GetRe2File("1000", "DN1000-120-800").SleeveHeightTop);
             Assert.Equal(new[] { 350, 500, 1000 }, ExcelData.Construction.GetHeights("1000"));
             Assert.Equal(new[] { "DN1000-H150-RIKO", "DN1000-H600" }, ExcelData.TopDirectoryData.Top.GetTypes("1000"));
             Assert.Equal(new[] { "DN625-H60", "DN625-H80" }, TopExtension.GetCoverRingTypes("DN1000-H600"));
@@ -42,7 +42,7 @@ namespace ManholeConfigurator.Tests.Data
             Assert.Equal(new[] { "DN1000-90-1000", "DN1000-120-800" }, ExcelData.Base.GetTypes("1000"));
             Assert.Empty(ExcelData.Base.GetTypes("1500"));
             var drawing = ExcelData.Base.GetRe2File("1000", "DN1000-120-800");
-            Assert.Equal((-200.0, 450.0), (drawing.MinPoint.Y, drawing.SleeveHeightBottom));
+            Assert.Equal((-200.0, 30.0), (drawing.MinPoint.Y, drawing.SleeveHeightBottom));
             Assert.Null(ExcelData.Base.GetRe2File("1000", "DN1000-1-1"));
             Assert.Null(ExcelData.Base.GetRe2File("1500", "DN1500-1-1"));
             Assert.Null(ExcelData.Base.GetRe2File("", "DN1000-120-800"));

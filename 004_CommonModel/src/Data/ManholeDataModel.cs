@@ -23,7 +23,7 @@ namespace Common.Model.Data
 		public AddressModel Consignee { get; set; } = new AddressModel();
 		public AddressModel Client { get; set; } = new AddressModel();
 		public AddressModel Contact { get; set; } = new AddressModel();
-		public ManufacturingPlant ManufacturingPlant { get; set; } = ManufacturingPlant.ALSARIA;
+		public ManufacturingPlant ManufacturingPlant { get; set; } = ManufacturingPlant.CBP;
 
 		public int GetManufacturingPlantID()
 		{

@@ -4,22 +4,19 @@ using Common.Data;
 using Common.Data.Extensions;
 using Common.Data.Seals;
 using Common.Model.Elements;
-using Common.Model.Elements.Durchlaufschacht;
 using Common.ManholeUtil;
 using Newtonsoft.Json;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 using Common.Model;
-using Common.Data.General;
 using ObjectVisibilityAttribute = PropertyChanged.DoNotNotifyAttribute;
-using Common.Data.SewerConstants;
 
 namespace Common.Model.Durchlaufschacht
 {
     /// <summary>
     /// The bauteil attribute ties this model to the Durchlaufschacht element kind.
     /// </summary>
-    [Elements.BauteilType(Common.ManholeUtil.BauteilType.Durchlaufschacht)]
+    [Elements.BauteilType(Common.ManholeUtil.BauteilType.APT_Durchlaufschacht)]
     public class DurchlaufschachtModel : ElementModel, INotifyPropertyChanged
     {
         /// <summary>
@@ -341,6 +338,10 @@ namespace Common.Model.Durchlaufschacht
                 OnPropertyChanged(nameof(this.AuslaufKnickDistance));
             }
         }
+
+        public double BellHeight { get; set; }
+
+        public double BellSleeveHeight { get; set; }
 
         [ObjectVisibility] private double altitude = 0;
 

@@ -10,12 +10,12 @@ using Common.ManholeUtil;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
-using Common.Data.ExcelData;
+using Common.Data;
 using Common.Model.Elements.Top;
 
 namespace Common.Model.Elements
 {
-    [BauteilType(BauteilType.ABLAUFUNTERTEIL)]
+    [BauteilType(BauteilType.APT_Unterteil)]
     public partial class BaseModel : ElementModel, INotifyPropertyChanged, IValidity
     {
         /// <summary>
@@ -302,6 +302,7 @@ namespace Common.Model.Elements
                 NotifyPropertyChanged(nameof(Bottom));
                 NotifyPropertyChanged(nameof(Type));
                 UpdateFromType();
+                NotifyPropertyChanged(nameof(Height));
                 TypeChanged?.Invoke(this);
                 ForceNotify(nameof(Type));
             }

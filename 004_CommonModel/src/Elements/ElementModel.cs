@@ -78,16 +78,16 @@ namespace Common.Model.Elements
 
         /// <summary>
         /// Loads the anchor file for this element and adds one location per index from 0 to count -
-        /// 1, always of the deep-bed body type. A count of 0 or less leaves the loaded locations as
+        /// 1, placed by the element's own BauteilType attribute. A count of 0 or less leaves the loaded locations as
         /// they were.
         /// </summary>
         public virtual Anchor GetAnchor(double zTransform, int count)
         {
-            Anchor anchor = AnchorUtil.GetAnchorFile(this);
+            Anchor anchor = Utils.AnchorUtil.GetAnchorFile(this);
 
             for (int index = 0; index < count; ++index)
             {
-                anchor.Locations.Add(AnchorUtils.GetAnchorLocation(this, zTransform, index, BauteilType.TIEFBETTSCHACHTKOERPER));
+                anchor.Locations.Add(AnchorUtils.GetAnchorLocation(this, zTransform, index, BauteilType.USE_CLASS_ATTRIBUTE));
             }
 
             return anchor;

@@ -1,4 +1,4 @@
-using Common.Data.ExcelData;
+using Common.Data;
 using Common.ManholeUtil;
 using Common.Model.Elements.Anker;
 using Common.Model.Elements.Top;
@@ -12,7 +12,7 @@ using System.Text.RegularExpressions;
 
 namespace Common.Model.Elements
 {
-    [BauteilType(BauteilType.ABDECKUNG)]
+    [BauteilType(BauteilType.APT_Konus)]
     public class TopModel : ElementModel, INotifyPropertyChanged
     {
 
@@ -134,6 +134,7 @@ namespace Common.Model.Elements
                 NotifyPropertyChanged(nameof(UpperCenterXOffset));
                 NotifyPropertyChanged(nameof(Type));
                 UpdateFromType();
+                NotifyPropertyChanged(nameof(Height));
                 TypeChanged?.Invoke(this);
             }
         }
@@ -212,9 +213,9 @@ namespace Common.Model.Elements
         public override Anchor GetAnchor(double zTransform, int count)
         {
             // Tops of height 150 or less use a separate anchor type.
-            BauteilType type = Height <= 150 ? BauteilType.TOP_CHAHCTENLAENGE150 : BauteilType.ABDECKUNG;
+            BauteilType type = Height <= 150 ? BauteilType.APT_Abdeckplatte : BauteilType.APT_Konus;
 
-            Anchor anchor = AnchorUtil.GetAnchorFile(this);
+            Anchor anchor = Utils.AnchorUtil.GetAnchorFile(this);
             for (int index = 0; index < count; ++index)
             {
                 anchor.Locations.Add(AnchorUtils.GetAnchorLocation(this, zTransform, index, type));

@@ -1,4 +1,3 @@
-using Common.Data.Manholes;
 using Common.Model.Elements.Construction;
 using Common.ManholeUtil;
 using BrideBex.Common.Extensions.Enums;
@@ -114,7 +113,7 @@ namespace Common.Model.Extensions
 
         public static bool IsDurchlaufschacht(this ManholeModel manhole)
         {
-            return manhole.IsType(ManholeType.DURCHLAUFSCHACHT);
+            return manhole.IsType(ManholeType.CENTUB_DURCHLAUFSCHACHT);
         }
 
     }

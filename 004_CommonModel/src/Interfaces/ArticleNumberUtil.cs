@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Common.Data.ArticleNumbers;
-using Common.Data.ExcelData;
+using Common.Data;
 using Common.ManholeUtil;
 using Common.Model.Elements;
 using BrideBex.Common.Data;

@@ -1,4 +1,4 @@
-using Common.Data.ExcelData;
+using Common.Data;
 using System;
 using System.Linq;
 

@@ -10,10 +10,10 @@ namespace Common.Model.Passrohr
     public enum GeometryType
     {
         [Description("Spitzende SP")]
-        [FileTypeAttribute(FileType.SP)]
+        [FileTypeAttribute(FileType.Spitze)]
         SP = 0,
         [Description("Glockenmuffe GLM")]
-        [FileTypeAttribute(FileType.GLM)]
+        [FileTypeAttribute(FileType.Glocke)]
         GLM = 1,
         [Description("Stump 90°")]
         BLUNT = 2,

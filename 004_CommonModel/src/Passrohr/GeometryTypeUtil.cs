@@ -1,6 +1,5 @@
 using BrideBex.Common.Data.CadFiles;
 using BrideBex.Common.Extensions.Enums;
-using BrideBex.Common.Extensions.Nullable;
 using Passrohr.Data;
 
 namespace Common.Model.Passrohr

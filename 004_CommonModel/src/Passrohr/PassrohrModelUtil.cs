@@ -28,12 +28,12 @@ namespace Common.Model.Passrohr
         public bool IsEnabled { get; set; }
 
         /// <summary>
-        /// defaultLength of 0 means no default length is configured for the rubrik.
+        /// DefaultLength of 0 means no default length is configured for the rubrik.
         /// </summary>
-        public PipeLengthAttribute(bool isVisible, bool isEnabled = true, int defaultLength = 0) : base(isVisible)
+        public PipeLengthAttribute(bool HasLength, bool HasLengthEngaged = true, int DefaultLength = 0) : base(HasLength)
         {
-            DefaultLength = defaultLength;
-            IsEnabled = isEnabled;
+            this.DefaultLength = DefaultLength;
+            IsEnabled = HasLengthEngaged;
         }
     }
 
@@ -46,7 +46,7 @@ namespace Common.Model.Passrohr
         /// <summary>
         /// With no geometries given, the default selection is the enum's default value.
         /// </summary>
-        public StartGeometryAttribute(bool isVisible, params GeometryType[] geometries) : base(isVisible)
+        public StartGeometryAttribute(bool HasDespChannel, params GeometryType[] geometries) : base(HasDespChannel)
         {
             DefaultSelection = geometries.FirstOrDefault();
             Geometries = geometries;
@@ -58,7 +58,7 @@ namespace Common.Model.Passrohr
         public GeometryType DefaultSelection { get; private set; }
 
         public System.Collections.Generic.IEnumerable<GeometryType> Geometries { get; private set; }
-        public EndGeometryAttribute(bool isVisible, params GeometryType[] geometries) : base(isVisible)
+        public EndGeometryAttribute(bool HasDespChannel, params GeometryType[] geometries) : base(HasDespChannel)
         {
             DefaultSelection = geometries.FirstOrDefault();
             Geometries = geometries;

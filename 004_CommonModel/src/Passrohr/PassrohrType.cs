@@ -9,9 +9,9 @@ namespace Common.Model.Passrohr
     /// </summary>
     public enum PassrohrType
     {
-        [Description("PP"), FileTypeAttribute(FileType.PP), Path("PP Rohre")]
+        [Description("PP"), FileTypeAttribute(FileType.BL_R), Path("PP Rohre")]
         PP, 
-        [Description("CENTUB"), FileTypeAttribute(FileType.CENTUB), Path("CENTUB Rohre")]
+        [Description("CENTUB"), FileTypeAttribute(FileType.Dichtung), Path("CENTUB Rohre")]
         CENTUB,
     }
 }

@@ -1,9 +1,6 @@
 using Common.Data;
-using Common.Data.Base_Seals;
-using Common.Data.Base_Sleeves;
 using Newtonsoft.Json;
 using BrideBex.Common.Data.CadFiles;
-using BrideBex.Common.Extensions.Strings;
 using System;
 using System.Linq;
 

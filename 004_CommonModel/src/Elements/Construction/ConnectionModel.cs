@@ -1,4 +1,3 @@
-using Common.Data.Base_Seals;
 using Common.Data.Construction_Seals;
 using Common.Data.Extensions;
 using Common.Model;

@@ -14,7 +14,7 @@ namespace Common.Model.Elements.Construction
     /// Ring part whose diameter and height come from a type name such as "DN1000-500", giving 1000
     /// and 500.
     /// </summary>
-    [BauteilType(BauteilType.Ring)]
+    [BauteilType(BauteilType.APT_Schachtring)]
     public class ConstructionRingModel : ElementModel, INotifyPropertyChanged
     {
         public static event Action HeightChanged;

@@ -15,7 +15,7 @@ namespace Common.Model.Elements.Top
     /// A cover ring, identified only by a type code of the form
     /// "DN&lt;diameter&gt;-H&lt;height&gt;".
     /// </summary>
-    [BauteilType(BauteilType.AUFLAGERING)]
+    [BauteilType(BauteilType.APT_Auflagering)]
     public class CoverRingModel : INotifyPropertyChanged, IArtikelNummer, IRe2File
     {
         private readonly Regex REGEX = new Regex("DN([0-9]+)-H([0-9]+)");
