@@ -22,7 +22,7 @@ namespace Common.UserSettings
         public ManufacturingPlant ManufacturingPlant
         {
             get; set;
-        } = ManufacturingPlant.NANKANA;
+        } = ManufacturingPlant.UNKNOWN;
 
         public bool Avor
         {
@@ -36,8 +36,8 @@ namespace Common.UserSettings
 
 
         /// <summary>
-        /// Copies only PostalCode and ManufacturingPlant; an empty postal code or NANKANA in other
-        /// counts as unset and keeps the current value, so NANKANA can never override another
+        /// Copies only PostalCode and ManufacturingPlant; an empty postal code or UNKNOWN in other
+        /// counts as unset and keeps the current value, so UNKNOWN can never override another
         /// plant.
         /// </summary>
         public void TakeOver(AppSettings other)
@@ -47,7 +47,7 @@ namespace Common.UserSettings
             {
                 PostalCode = other.PostalCode;
             }
-            if (!other.ManufacturingPlant.Equals(ManufacturingPlant.NANKANA))
+            if (!other.ManufacturingPlant.Equals(ManufacturingPlant.UNKNOWN))
             {
                 ManufacturingPlant = other.ManufacturingPlant;
             }

@@ -7,7 +7,7 @@ namespace Converters
 {
 	public class DoubleHelper
 	{
-		private static CultureInfo swissCulture = new CultureInfo("ch-DE");
+		private static CultureInfo swissCulture = new CultureInfo("de-CH");
 
 		public string StringFormat { get; set; } = "0:0.00";
 
