@@ -269,9 +269,9 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static IDormerioWpfDialogNativeController** hog(IDormerioWpfDialogNativeController** _Arg)
+    internal unsafe static IAllplanWpfDialogNativeController** hog(IAllplanWpfDialogNativeController** _Arg)
     {
-        IDormerioWpfDialogNativeController** result;
+        IAllplanWpfDialogNativeController** result;
         result = _Arg;
         return result;
     }
@@ -888,14 +888,14 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static Dormerio.Diagnostic.ExceptionContext* hud(Dormerio.Diagnostic.ExceptionContext* _Val)
+    internal unsafe static Allplan.Diagnostic.ExceptionContext* hud(Allplan.Diagnostic.ExceptionContext* _Val)
     {
-        Dormerio.Diagnostic.ExceptionContext* result;
+        Allplan.Diagnostic.ExceptionContext* result;
         result = _Val;
         return result;
     }
 
-    internal unsafe static void hue(std.qd* __unnamed000, Dormerio.Diagnostic.ExceptionContext* _Ptr, Dormerio.Diagnostic.ExceptionContext* _Src)
+    internal unsafe static void hue(std.qd* __unnamed000, Allplan.Diagnostic.ExceptionContext* _Ptr, Allplan.Diagnostic.ExceptionContext* _Src)
     {
         hyn(_Ptr, hym(_Src));
     }
@@ -1055,7 +1055,7 @@ internal partial class Module1
         hvt(_Location, 0U);
     }
 
-    internal unsafe static void hvb(std.qd* __unnamed000, Dormerio.Diagnostic.ExceptionContext* _Ptr)
+    internal unsafe static void hvb(std.qd* __unnamed000, Allplan.Diagnostic.ExceptionContext* _Ptr)
     {
         hyu(_Ptr);
     }
@@ -1384,9 +1384,9 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static Dormerio.Diagnostic.ExceptionContext* hym(Dormerio.Diagnostic.ExceptionContext* _Arg)
+    internal unsafe static Allplan.Diagnostic.ExceptionContext* hym(Allplan.Diagnostic.ExceptionContext* _Arg)
     {
-        Dormerio.Diagnostic.ExceptionContext* result;
+        Allplan.Diagnostic.ExceptionContext* result;
         result = _Arg;
         return result;
     }
