@@ -141,7 +141,7 @@ namespace ManholeConfigurator.Tests.Native
                 Module1.delete(copy, 0);
             }
 
-            Assert.True(Module1.PlacementNew(24, space) == space);
+            Assert.True(Module1.PlacementNew(24, space, default(PlacementScopeA.__clr_placement_new_t)) == space);
 
             BufferRef* refs = stackalloc BufferRef[4];
             BufferRef* first = refs, last = refs + 4;
