@@ -117,10 +117,7 @@ internal unsafe partial class Module1
     internal static void TidyValueSlots(std.ValueSlotVector* self)
     {
         for (ValueSlot* item = *(ValueSlot**)self; item < ((ValueSlot**)self)[1]; item++)
-        {
-            if (*(long*)item != 0)
-                ReleaseRefCount(*(CNOI_BaseRefCount**)item);
-        }
+            ReleaseObjectRef((ObjectRef*)item);
         FreeVector(self, 8);
     }
 
@@ -150,10 +147,7 @@ internal unsafe partial class Module1
     internal static void TidyHashHeader(HashHeader* self)
     {
         for (BufferRef* item = *(BufferRef**)self; item < ((BufferRef**)self)[1]; item++)
-        {
-            if (!IsBufferRefEmpty(item))
-                ReleaseRefCount(*(CNOI_BaseRefCount**)item);
-        }
+            ReleaseObjectRef((ObjectRef*)item);
         FreeVector(self, 8);
     }
 

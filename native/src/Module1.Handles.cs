@@ -8,47 +8,18 @@ internal unsafe partial class Module1
 
     internal static void jtk(CNOI_LayoutDescriptor* obj) => jtk((CNOI_BaseRefCount*)obj);
 
-    // The setters follow SetPointer: the new object gets its reference before the old one is
-    // given back, then the handle is overwritten.
+    // The handles share SetPointer's order: the new object gets its reference before the old one
+    // is given back, then the handle is overwritten.
 
-    internal static void SetBRep(FlagSlot* self, CNOI_GeoBRep3D* other_pRep)
-    {
-        if (other_pRep != null)
-            AddRefCount((CNOI_BaseRefCount*)other_pRep);
-        ReleaseFlagSlot(self);
-        *(CNOI_GeoBRep3D**)self = other_pRep;
-    }
+    internal static void SetBRep(FlagSlot* self, CNOI_GeoBRep3D* other_pRep) => SetPointer((BufferRef*)self, (CNOI_DBObject*)other_pRep);
 
-    internal static void SetBasisSymbol(BasisSymbolRef* self, CNOI_BasisSymbol3D* other_pRep)
-    {
-        if (other_pRep != null)
-            AddRefCount((CNOI_BaseRefCount*)other_pRep);
-        ReleaseBasisSymbolRef(self);
-        *(CNOI_BasisSymbol3D**)self = other_pRep;
-    }
+    internal static void SetBasisSymbol(BasisSymbolRef* self, CNOI_BasisSymbol3D* other_pRep) => SetPointer((BufferRef*)self, (CNOI_DBObject*)other_pRep);
 
-    internal static void SetMatrix(ValueSlot* self, CNOI_GeoMatrix_4x4* other_pRep)
-    {
-        if (other_pRep != null)
-            AddRefCount((CNOI_BaseRefCount*)other_pRep);
-        if (*(long*)self != 0)
-            ReleaseRefCount(*(CNOI_BaseRefCount**)self);
-        *(CNOI_GeoMatrix_4x4**)self = other_pRep;
-    }
+    internal static void SetMatrix(ValueSlot* self, CNOI_GeoMatrix_4x4* other_pRep) => SetPointer((BufferRef*)self, (CNOI_DBObject*)other_pRep);
 
-    internal static void SetPresentationStyle(PresentationStyleRef* self, CNOI_PresentationStyle* other_pRep)
-    {
-        if (other_pRep != null)
-            AddRefCount((CNOI_BaseRefCount*)other_pRep);
-        ReleasePresentationStyleRef(self);
-        *(CNOI_PresentationStyle**)self = other_pRep;
-    }
+    internal static void SetPresentationStyle(PresentationStyleRef* self, CNOI_PresentationStyle* other_pRep) => SetPointer((BufferRef*)self, (CNOI_DBObject*)other_pRep);
 
-    internal static void ReleaseFlagSlot(FlagSlot* self)
-    {
-        if (*(long*)self != 0)
-            ReleaseRefCount(*(CNOI_BaseRefCount**)self);
-    }
+    internal static void ReleaseFlagSlot(FlagSlot* self) => ReleaseObjectRef((ObjectRef*)self);
 
     // Dialog controllers and their factory
 
