@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using BrideBex.Common.Extensions.Enums;
 using Common.Data;
 using Common.Data.Extensions;
@@ -50,8 +49,6 @@ namespace ManholeExample
             string plantFolder = plant.GetAttributeOfType<DescriptionAttribute>().Description;
             FilePathHelper.Instance.ManufacturingPath = ExcelData.Load(ManholeType.CENTUB, FilePathHelper.Instance.RootPath, plantFolder);
             CoverRingModel.AuflageringDirectory = FilePathHelper.Instance.CoverRingPath();
-            // The seal and rubrik tables finish loading in the background.
-            SpinWait.SpinUntil(() => ExcelData.SealsDirectory.SealsPerPipe != null && ExcelData.RubrikDirectory.RubrikPerArticle != null, 5000);
             Console.WriteLine($"Plant {plantFolder} ({plant.GetEmail()}), catalogue {FilePathHelper.Instance.ManufacturingPath}");
 
             string dn = ExcelData.Base.DNs.Last().Substring("DN".Length);

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using BrideBex.Common.Data;
 using Common.Data;
@@ -16,13 +15,8 @@ namespace ManholeConfigurator.Tests
 
         public static string Root { get; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
 
-        /// <summary>Loads a manhole type's catalogue and waits for the tables that load in the background.</summary>
-        public static string Load(ManholeType type = ManholeType.CENTUB, string root = null)
-        {
-            string path = ExcelData.Load(type, root ?? Root, Plant);
-            SpinWait.SpinUntil(() => ExcelData.SealsDirectory.SealsPerPipe != null && ExcelData.RubrikDirectory.RubrikPerArticle != null, 5000);
-            return path;
-        }
+        /// <summary>Loads a manhole type's catalogue.</summary>
+        public static string Load(ManholeType type = ManholeType.CENTUB, string root = null) => ExcelData.Load(type, root ?? Root, Plant);
 
         /// <summary>Copies the whole catalogue into <paramref name="folder"/>.</summary>
         public static string CopyTo(string folder)

@@ -83,8 +83,8 @@ namespace Albelio.Data
 
         public int GetBundleCount(AlbelioType albelioType, int baseDiameter)
         {
-            // Max throws InvalidOperationException when no variant matches the type and diameter.
-            return GetSpecifications(albelioType, baseDiameter).Select(x => x.Bundles.Count).Max();
+            // 0 when no variant matches the type and diameter.
+            return GetSpecifications(albelioType, baseDiameter).Select(x => x.Bundles.Count).DefaultIfEmpty().Max();
         }
 
         private void OnUpdated()

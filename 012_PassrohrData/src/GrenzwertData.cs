@@ -14,14 +14,11 @@ namespace Passrohr.Data
 
         public void Load(string path)
         {
+            // Blocks until ArtikelNummern.csv is read, so the reader stays open for the whole read
+            // and ArticleNumbers is set once Load returns.
             using (var reader = new CsvReader<ArticleNumbersData>(Path.Combine(path, "ArtikelNummern.csv")))
             {
-                // Continuation is not awaited, so ArticleNumbers may still be null when Load
-                // returns.
-                reader.ReadCsv().ContinueWith(x =>
-                {
-                    ArticleNumbers = x.Result;
-                });
+                ArticleNumbers = Task.Run(() => reader.ReadCsv()).Result;
             }
 
             // Blocks until Laenge.csv is read, so LengthRanges is set once Load returns.

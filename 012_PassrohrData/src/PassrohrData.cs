@@ -33,6 +33,7 @@ namespace Passrohr.Data
                     manufacturingPlant,
                     pipeType);
 
+            READ_FILES.Clear();
             DNs.Load(System.IO.Path.Combine(Path, "Rohre"));
             GrenzwertData.Load(System.IO.Path.Combine(Path, "Grenzwerte"));
 
@@ -56,8 +57,8 @@ namespace Passrohr.Data
         }
 
         /// <summary>
-        /// Cache keyed by type and diameter folder; it is never cleared, so files cached before a
-        /// pipe type change keep their old path.
+        /// Cache keyed by type and diameter folder; Load clears it, so a pipe type change reads the
+        /// new folder.
         /// </summary>
         private static Dictionary<(int, string), PassrohrFiles> READ_FILES = new Dictionary<(int, string), PassrohrFiles>();
 

@@ -43,7 +43,7 @@ namespace ManholeConfigurator.Tests.Data
             Assert.Empty(AlbelioCsvData.Instance.GetNws(AlbelioType.Typ1, 1000, 1));
             Assert.Equal(2, AlbelioCsvData.Instance.GetBundleCount(AlbelioType.Typ2, 1000));
             Assert.Equal(1, AlbelioCsvData.Instance.GetBundleCount(AlbelioType.Typ1, 1000));
-            Assert.Throws<InvalidOperationException>(() => AlbelioCsvData.Instance.GetBundleCount(AlbelioType.Typ5, 1000));
+            Assert.Equal(0, AlbelioCsvData.Instance.GetBundleCount(AlbelioType.Typ5, 1000));
         }
 
         [Fact]
@@ -118,7 +118,6 @@ namespace ManholeConfigurator.Tests.Data
                 Assert.Equal(new[] { "DN 300", "DN 400" }, PassrohrData.DNs.DNs.Select(d => d.Text));
                 Assert.Equal((500, 3000, 10), (PipeLengthExtension.GetLength(300).MinLength, PipeLengthExtension.GetLength(300).MaxLength, PipeLengthExtension.GetLength(300).BellSpacing));
                 Assert.Null(PipeLengthExtension.GetLength(500));
-                System.Threading.SpinWait.SpinUntil(() => PassrohrData.GrenzwertData.ArticleNumbers != null, 5000);
                 Assert.Equal("CT-A0101-400", PassrohrData.GrenzwertData.ArticleNumbers.First(a => a.Rubrik == "A0101").Diameters[400]);
                 Assert.False(PassrohrData.GrenzwertData.ArticleNumbers.First(a => a.Rubrik == "A0104").Diameters.ContainsKey(400));
 
@@ -130,6 +129,7 @@ namespace ManholeConfigurator.Tests.Data
                 PassrohrData.ChangePipeType("PP Rohre");
                 Assert.Equal(3, updates);
                 Assert.EndsWith("PP Rohre", PassrohrData.Path);
+                Assert.Equal(125, PassrohrData.GetRe2File(1, "300", FileType.Glocke).MaxPoint.Y);
                 Assert.Equal(190, PassrohrData.GetRe2File(0, "300", FileType.BL_R).MaxPoint.X);
             }
             finally

@@ -41,6 +41,15 @@ namespace ManholeConfigurator.Tests.Data
             // Types sort by wall thickness first, then by height.
             Assert.Equal(new[] { "DN1000-90-1000", "DN1000-120-800" }, ExcelData.Base.GetTypes("1000"));
             Assert.Empty(ExcelData.Base.GetTypes("1500"));
+            using (var temp = new TempFolder())
+            {
+                // A name without numbers sorts as 0.
+                temp.Write(Path.Combine("1000", "DN1000-120-800.re2"), "re2");
+                temp.Write(Path.Combine("1000", "Liesmich.txt"), "");
+                var bases = new BaseData();
+                bases.Load(ManholeType.CENTUB, temp.Path);
+                Assert.Equal(new[] { "Liesmich", "DN1000-120-800" }, bases.GetTypes("1000"));
+            }
             var drawing = ExcelData.Base.GetRe2File("1000", "DN1000-120-800");
             Assert.Equal((-200.0, 30.0), (drawing.MinPoint.Y, drawing.SleeveHeightBottom));
             Assert.Null(ExcelData.Base.GetRe2File("1000", "DN1000-1-1"));
@@ -123,6 +132,14 @@ namespace ManholeConfigurator.Tests.Data
             Assert.Throws<FileNotFoundException>(() => ExcelData.Muffen.GetSleeveFile("GFK", "200"));
             Assert.Throws<FileNotFoundException>(() => ExcelData.Muffen.GetSleeveFile("PVC", "DN200"));
             Assert.Throws<FileNotFoundException>(() => ExcelData.Muffen.GetSleeveFile("PVC", "250"));
+            using (var temp = new TempFolder())
+            {
+                // The number is listed, but no file name starts with "200.".
+                temp.Write(Path.Combine("PVC", "0200.re2"), "re2");
+                var sleeves = new BaseSleeveDirectoryData();
+                sleeves.Load(temp.Path);
+                Assert.Throws<FileNotFoundException>(() => sleeves.GetSleeveFile("PVC", "200"));
+            }
 
             Assert.Equal(-1, AnchorPositionExtension.GetAnchorPosition("Deckel", "DN1000-120-800", "radius"));
             Assert.Equal(-1, AnchorPositionExtension.GetAnchorPosition("Boden", "DN2000-1-1", "radius"));

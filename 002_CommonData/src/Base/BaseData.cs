@@ -59,14 +59,14 @@ namespace Common.Data.Base
             if (directory == null) return Enumerable.Empty<string>();
             DirectoryFilesData filesData = new DirectoryFilesData("*", SearchOption.TopDirectoryOnly);
             filesData.Load(directory);
-            // Sorts by the second number in the name (0 if there is none), then by the last
-            // number. A name with no digits makes Last() throw.
+            // Sorts by the second number in the name, then by the last number (0 if there is
+            // none).
             BaseTypes.Add(diameter,
-                filesData.Files.Select(x => x.Name.Replace(x.Extension, ""))
+                filesData.Files.Select(x => System.IO.Path.GetFileNameWithoutExtension(x.Name))
                     // to specify first the first order criteria d.h erste Sortierung nach dem erste kriteria aus dem Klammern 
                     .OrderBy(s => Regex.Matches(s, @"\d+").Cast<Match>().Select(m => int.Parse(m.Value)).ElementAtOrDefault(1))
                     // and to apilly the secend order criteria anwenden auf das erste kriteria also doppelt sortieren
-                    .ThenBy(s => Regex.Matches(s, @"\d+").Cast<Match>().Select(m => int.Parse(m.Value)).Last())
+                    .ThenBy(s => Regex.Matches(s, @"\d+").Cast<Match>().Select(m => int.Parse(m.Value)).LastOrDefault())
                     .ToList());
             return BaseTypes[diameter];
         }

@@ -78,7 +78,7 @@ namespace Common.Data.Base
             if (!Sleeves[pipe].Pipes.Contains(sleeveData)) throw new FileNotFoundException();
             var o = Directories.FirstOrDefault(x => x.Name.Equals(pipe));
             sleeve = sleeve + ".";
-            var file = o.GetFiles().FirstOrDefault(x => x.Name.StartsWith(sleeve)).FullName;
+            var file = o.GetFiles().FirstOrDefault(x => x.Name.StartsWith(sleeve))?.FullName ?? throw new FileNotFoundException();
             return new Re2File(file, 10);
         }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 
 using Common.Data.PRIMA;
 using Common.Data.Rubrik;
@@ -18,14 +19,14 @@ namespace Common.Data.Directories
         private string path;
 
         /// <summary>
-        /// async void: the caller cannot await this. RubrikPerArticle stays null until the read
-        /// finishes, and exceptions are not returned to the caller.
+        /// Blocks until the table is read, so RubrikPerArticle is set once Load returns, and a
+        /// read error is thrown to the caller.
         /// </summary>
-        public async void Load(ManholeType manholeType, string path)
+        public void Load(ManholeType manholeType, string path)
         {
             this.path = path;
             using CsvReader<RubrikData> reader = new(Path.Combine(path, "Zuordnung_ART-PUB.CSV"), ';');
-            RubrikPerArticle = await reader.ReadCsv();
+            RubrikPerArticle = Task.Run(() => reader.ReadCsv()).Result;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 
 using Common.Data.Seals;
 
@@ -30,14 +31,14 @@ namespace Common.Data.Directories
         }
 
         /// <summary>
-        /// async void: SealsPerPipe stays null until the read completes, and the caller cannot wait
-        /// for it.
+        /// Blocks until the table is read, so SealsPerPipe is set once Load returns, and a read
+        /// error is thrown to the caller.
         /// </summary>
-        public async void Load(ManholeType manholeType, string path)
+        public void Load(ManholeType manholeType, string path)
         {
             this.path = path;
             using CsvReader<SealsPerPipeData> reader = new(Path.Combine(path, "DichtungPerMuffe.CSV"), ';');
-            SealsPerPipe = await reader.ReadCsv();
+            SealsPerPipe = Task.Run(() => reader.ReadCsv()).Result;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Common.Data.Schachtaufbau
             var data = new DirectoryFilesData("*", SearchOption.TopDirectoryOnly);
             data.Load(path);
 
-            DNs.Add(diameter, data.Files.Select(x => x.Name.Replace(x.Extension, "")).OrderBy(x => x).ToList());
+            DNs.Add(diameter, data.Files.Select(x => System.IO.Path.GetFileNameWithoutExtension(x.Name)).OrderBy(x => x).ToList());
 
 
 

@@ -39,7 +39,7 @@ namespace Common.Data.Top
             data.Load(path);
 
             TopTypes.Add(diameter, data.Files.Select(x => x.Name.Replace(x.Extension, ""))
-                                              .OrderBy(s => Regex.Matches(s, @"\d+").Cast<Match>().Select(m => int.Parse(m.Value)).Last())
+                                              .OrderBy(s => Regex.Matches(s, @"\d+").Cast<Match>().Select(m => int.Parse(m.Value)).LastOrDefault())
                                               .ToList());
 
             return TopTypes[diameter];
