@@ -80,7 +80,7 @@ namespace Common.Model
 
                 while (base.Count > value)
                 {
-                    base.Remove(this.Last());
+                    base.RemoveAt(base.Count - 1);
                 }
 
                 while (value > base.Count)

@@ -47,6 +47,14 @@ namespace ManholeConfigurator.Tests.Model
         {
             var b = Manholes.Configured().Base;
 
+            // The drawings are announced after the new type code is parsed.
+            var (fresh, freshTop) = (new BaseModel(), new TopModel());
+            object announced = null, announcedTop = null;
+            fresh.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(fresh.BaseFile)) announced = fresh.BaseFile; };
+            freshTop.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(freshTop.TopFile)) announcedTop = freshTop.TopFile; };
+            (fresh.Type, freshTop.Type) = ("DN1000-120-800", "DN1000-H600");
+            Assert.True(announced != null && announcedTop != null);
+
             b.BanquetRaiseTop = BanquetRaiseTopType.Outlet;
             Assert.Equal((184.6, 180.0), (b.BermHeight, b.BanquetRaiseConnectionAngle));
             b.BanquetRaiseTop = BanquetRaiseTopType.Inlet;
@@ -62,6 +70,7 @@ namespace ManholeConfigurator.Tests.Model
             Assert.Equal(0, b.Bottom);
             b.Connections.Remove(b.MainInlet);
             Assert.Equal(0, b.MaxBanquetRaise);
+            Assert.Equal((0.0, 0.0), (b.BermHeight, b.BanquetRaiseConnectionAngle));
 
             b.Type = "Sonderboden";
             Assert.Equal((0, 0, 0), (b.Diameter, b.WallThickness, b.Height));

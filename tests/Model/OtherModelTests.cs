@@ -20,11 +20,13 @@ namespace ManholeConfigurator.Tests.Model
             Catalogue.Load(ManholeType.CENTUB_DURCHLAUFSCHACHT);
             var model = new DurchlaufschachtModel { BellHeight = 100 };
             int changed = 0;
+            double announcedLength = 0;
             model.TypeChanged += m => changed++;
+            model.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(model.Length)) announcedLength = model.Length; };
 
             model.Type = "DN1000-120-1500";
 
-            Assert.Equal(1, changed);
+            Assert.Equal((1, 1250.0), (changed, announcedLength));
             Assert.Equal((1000, 120, 1500), (model.Diameter, model.WallThickness, model.Height));
             Assert.Equal((-600, 650, 1250.0), (model.EinlaufOffsetX, model.AuslaufOffsetX, model.Length));
             Assert.Equal((90.0, 60.0), (model.SleeveHeightTop, model.SleeveHeightBottom));
@@ -129,6 +131,11 @@ namespace ManholeConfigurator.Tests.Model
             Assert.Equal(2, rings.GetItemsAsArray().Length);
             rings.Count = 0;
             Assert.Empty(rings);
+
+            // Shrinking drops the last item, also where an earlier one equals it.
+            var values = new CustomObservableCollection<int> { 1, 2, 1 };
+            values.Count = 2;
+            Assert.Equal(new[] { 1, 2 }, values);
         }
     }
 }

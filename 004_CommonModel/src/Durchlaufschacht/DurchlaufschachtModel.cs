@@ -152,6 +152,9 @@ namespace Common.Model.Durchlaufschacht
                     return;
 
                 type = value;
+                // Dimensions are parsed before the notifications, so the values announced below
+                // already follow the new diameter.
+                this.UpdateFromType();
 
                 // Every value derived from Type is announced, so bound views refresh the file,
                 // offsets and length together.
@@ -170,10 +173,6 @@ namespace Common.Model.Durchlaufschacht
 
                 OnPropertyChanged(nameof(Type));
 
-                // Dimensions are parsed only after the notifications, so Diameter-dependent values
-                // announced above may be read before the new diameter is set; TypeChanged follows
-                // the parse.
-                this.UpdateFromType();
                 this.TypeChanged?.Invoke(this);
             }
         }

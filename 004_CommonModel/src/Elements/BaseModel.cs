@@ -295,13 +295,13 @@ namespace Common.Model.Elements
                     return;
 
                 type = value;
+                UpdateFromType();
                 NotifyPropertyChanged(nameof(BaseFile));
                 NotifyPropertyChanged(nameof(SleeveHeightTop));
                 NotifyPropertyChanged(nameof(MaxBanquetRaise));
                 NotifyPropertyChanged(nameof(SleeveHeightBottom));
                 NotifyPropertyChanged(nameof(Bottom));
                 NotifyPropertyChanged(nameof(Type));
-                UpdateFromType();
                 NotifyPropertyChanged(nameof(Height));
                 TypeChanged?.Invoke(this);
                 ForceNotify(nameof(Type));
@@ -433,10 +433,12 @@ namespace Common.Model.Elements
         public double BermHeight
         {
             // In millimetres. Altitudes are scaled by 1000, so they are taken to be in metres.
-            // GetMainOutlet or GetMainInlet returns null when there is no connection of that kind,
-            // and then reading this throws.
+            // GetMainOutlet or GetMainInlet returns null when there is no connection of that kind;
+            // while one that the mode reads is missing, as on a new model, this is 0.
             get
             {
+                if (GetMainOutlet() == null || (GetMainInlet() == null && !BanquetRaiseTop.Equals(BanquetRaiseTopType.Outlet)))
+                    return 0;
                 if (BanquetRaiseTop.Equals(BanquetRaiseTopType.Outlet))
                 {
                     return GetMainOutlet().DiameterInner;
@@ -463,11 +465,11 @@ namespace Common.Model.Elements
             {
                 if (BanquetRaiseTop.Equals(BanquetRaiseTopType.Outlet))
                 {
-                    return GetMainOutlet().Angle;
+                    return GetMainOutlet()?.Angle ?? 0;
                 }
                 else
                 {
-                    return GetMainInlet().Angle;
+                    return GetMainInlet()?.Angle ?? 0;
                 }
             }
         }

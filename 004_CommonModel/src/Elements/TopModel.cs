@@ -123,9 +123,10 @@ namespace Common.Model.Elements
                 if (string.Equals(type, value, StringComparison.Ordinal))
                     return;
 
-                // As in the base model, the derived-value notifications fire before UpdateFromType
-                // updates Diameter and Height.
+                // As in the base model, Diameter and Height are parsed before the derived values are
+                // announced.
                 type = value;
+                UpdateFromType();
                 NotifyPropertyChanged(nameof(TopFile));
                 NotifyPropertyChanged(nameof(SleeveHeightTop));
                 NotifyPropertyChanged(nameof(SleeveHeightBottom));
@@ -133,7 +134,6 @@ namespace Common.Model.Elements
                 NotifyPropertyChanged(nameof(WallThickness));
                 NotifyPropertyChanged(nameof(UpperCenterXOffset));
                 NotifyPropertyChanged(nameof(Type));
-                UpdateFromType();
                 NotifyPropertyChanged(nameof(Height));
                 TypeChanged?.Invoke(this);
             }
