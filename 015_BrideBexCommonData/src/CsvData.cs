@@ -159,9 +159,9 @@ namespace BrideBex.Common.Data
                 if (attributes.Length > 0)
                 {
                     CsvHeaderAttribute attribute = (CsvHeaderAttribute)attributes.First();
-                    // Columns are located in the last loaded header, so LoadData or LoadString
-                    // must run before Export.
-                    int index = header.IndexOf(attribute.Header);
+                    // Columns are located in the last loaded header; without one every mapped
+                    // column is written.
+                    int index = header?.IndexOf(attribute.Header) ?? headerProps.Count;
                     if (index != -1)
                     {
                         attribute.Index = index;
@@ -169,22 +169,27 @@ namespace BrideBex.Common.Data
                     }
                 }
             }
-            // Export writes ';' after each value regardless of the delimiter given to the
-            // constructor, and a value containing the delimiter is not quoted.
+            // Export writes the delimiter after each value, and a value containing the delimiter
+            // is not quoted. With a password set every line is encrypted, as LoadData reads it.
             using (var writer = new StreamWriter(path))
+            using (var enc = string.IsNullOrEmpty(CsvDataHelper.Password) ? null : new PasswordEncryption(CsvDataHelper.Password))
             {
                 // Blank lines keep the header at the same row offset that the skip count expects
                 // when the file is read back.
                 for (int i = 0; i < skip; i++)
-                    writer.WriteLine();
+                    writer.WriteLine(enc?.Encrypt("") ?? "");
                 string header = "";
                 foreach (var pair in headerProps)
                 {
                     PropertyInfo property = pair.Key;
                     int index = pair.Value.Index;
-                    header += $"{pair.Value.Header};";
+                    header += $"{pair.Value.Header}{delimiter}";
                 }
-                writer.WriteLine(header);
+                // Group columns follow, by the header names of the last load.
+                foreach (var pair in groupProps)
+                    foreach (string name in pair.Value.Indexes.Values)
+                        header += $"{name}{delimiter}";
+                writer.WriteLine(enc?.Encrypt(header) ?? header);
                 foreach (T data in Data)
                 {
                     string content = "";
@@ -192,9 +197,23 @@ namespace BrideBex.Common.Data
                     {
                         PropertyInfo property = pair.Key;
                         int index = pair.Value.Index;
-                        content = $"{content}{property.GetValue(data)};";
+                        content = $"{content}{property.GetValue(data)}{delimiter}";
                     }
-                    writer.WriteLine(content);
+                    foreach (var pair in groupProps)
+                    {
+                        var values = (System.Collections.IDictionary)pair.Key.GetValue(data);
+                        Type keyType = pair.Key.PropertyType.GetGenericArguments()[0];
+                        foreach (string name in pair.Value.Indexes.Values)
+                        {
+                            // A header that gave no key, as in SetDictionary, leaves its cell empty;
+                            // flags and enum members are written as the numbers ToType reads back.
+                            object value = null;
+                            try { value = values?[ToType(keyType, name)]; } catch (Exception) { }
+                            value = value is bool || value is Enum ? Convert.ToInt32(value) : value;
+                            content = $"{content}{Convert.ToString(value, CultureInfo.InvariantCulture)}{delimiter}";
+                        }
+                    }
+                    writer.WriteLine(enc?.Encrypt(content) ?? content);
                 }
             }
         }
@@ -351,6 +370,8 @@ namespace BrideBex.Common.Data
         
         private object ToType(Type valueType, string value)
         {
+            // A nullable column converts as its underlying type.
+            valueType = Nullable.GetUnderlyingType(valueType) ?? valueType;
             object converted = value;
             if (valueType == typeof(string))
                 converted = value;
@@ -360,6 +381,10 @@ namespace BrideBex.Common.Data
                 converted = Guid.Parse(value);
             else if (valueType == typeof(int))
                 converted = Convert.ToInt32(value);
+            else if (valueType == typeof(long))
+                converted = Convert.ToInt64(value);
+            else if (valueType == typeof(decimal))
+                converted = Convert.ToDecimal(value);
             else if (valueType == typeof(char))
                 converted = Convert.ToChar(value);
             else if (valueType == typeof(float))
@@ -388,9 +413,8 @@ namespace BrideBex.Common.Data
                             && attributes.Length > 0 && attributes[0].Value.Equals(value))
                             return o;
                     }
-                    // A string without a matching CsvEnumString value goes to Enum.ToObject, which
-                    // takes integral values.
-                    return Enum.ToObject(valueType, value);
+                    // A string without a matching CsvEnumString value is read as the member's number.
+                    return Enum.ToObject(valueType, Convert.ToInt32(value));
                 }
             }
             return converted;

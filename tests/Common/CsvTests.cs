@@ -42,15 +42,22 @@ namespace ManholeConfigurator.Tests.Common
         [CsvHeaderGroup(new[] { "Note" })] public Dictionary<int, double> Values { get; set; }
     }
 
+    public class TypedRow
+    {
+        [CsvHeader("Shape")] public Shape Shape { get; set; }
+        [CsvHeader("Count", true)] public int? Count { get; set; }
+        [CsvHeader("Weight", true)] public decimal? Weight { get; set; }
+    }
+
     public class CsvTests
     {
         static readonly string[] ReaderTable =
         {
             "written by hand",
-            "Id;Shape;Factor;Name;Age;Name;Age;Alt;Alt;800;1000",
-            "1;rund;1.5;Anna;30;Ben;40;;second;A800;A1000",
+            "Id;Shape;Factor;;Name;Age;Name;Age;Alt;Alt;800;1000",
+            "1;rund;1.5;;Anna;30;Ben;40;;second;A800;A1000",
             "",
-            "2;1;x;Carl;50;;;first;;;B1000",
+            "2;1;x;;Carl;50;;;first;;;B1000",
         };
 
         static async Task<List<ReaderRow>> Read(string file)
@@ -100,17 +107,24 @@ namespace ManholeConfigurator.Tests.Common
         {
             using (var temp = new TempFolder())
             {
-                var table = new CsvData<GroupRow>(skip: 1);
-                table.LoadData(temp.Write("g.csv", "title", "Pipe;Note;100;200", "PVC;x;1.5;2.5", "PE;y;3;4"));
+                var table = new CsvData<GroupRow>(',', 1);
+                table.LoadData(temp.Write("g.csv", "title", "Pipe,Note,100,200", "PVC,x,1.5,2.5", "PE,y,3,4"));
 
                 Assert.Equal(new[] { "PVC", "PE" }, table.Data.Select(r => r.Pipe));
                 Assert.Equal(new Dictionary<int, double> { [100] = 1.5, [200] = 2.5 }, table.Data.First().Values);
 
                 string exported = Path.Combine(temp.Path, "out.csv");
                 table.Export(exported);
-                var back = new CsvData<GroupRow>(skip: 1);
+                var back = new CsvData<GroupRow>(',', 1);
                 back.LoadData(exported);
                 Assert.Equal(new[] { "PVC", "PE" }, back.Data.Select(r => r.Pipe));
+                Assert.Equal(new Dictionary<int, double> { [100] = 3, [200] = 4 }, back.Data.Last().Values);
+
+                // Without a load every mapped column is written.
+                new CsvData<IdPart> { Data = new[] { new IdPart { Id = 3 } } }.Export(exported);
+                var ids = new CsvData<IdPart>();
+                ids.LoadData(exported);
+                Assert.Equal(3, ids.Data.Single().Id);
             }
         }
 
@@ -122,6 +136,17 @@ namespace ManholeConfigurator.Tests.Common
                 Assert.Throws<System.InvalidCastException>(() => new CsvData<GroupRow>().LoadData(temp.Write("a.csv", "Pipe;100", ";1")));
                 Assert.Throws<InvalidCellValueException>(() => new CsvData<IdPart>().LoadData(temp.Write("b.csv", "Id", "1", "x")));
                 Assert.Throws<FileNotFoundException>(() => new CsvData<IdPart>().LoadData(Path.Combine(temp.Path, "none.csv")));
+            }
+        }
+
+        [Fact]
+        public void LoadDataReadsEnumNumbersAndNullableNumbers()
+        {
+            using (var temp = new TempFolder())
+            {
+                var table = new CsvData<TypedRow>();
+                table.LoadData(temp.Write("t.csv", "Shape;Count;Weight", "1;5;12", "eckig;;"));
+                Assert.Equal(new[] { (Shape.Square, (int?)5, (decimal?)12), (Shape.Square, null, null) }, table.Data.Select(r => (r.Shape, r.Count, r.Weight)));
             }
         }
 
@@ -151,6 +176,11 @@ namespace ManholeConfigurator.Tests.Common
                     CsvDataHelper.Password = "secret";
                     var table = new CsvData<IdPart>(skip: 1);
                     table.LoadData(file);
+                    Assert.Equal(new[] { 1, 2 }, table.Data.Select(r => r.Id));
+                    // Export encrypts like the table it was read from.
+                    string exported = Path.Combine(temp.Path, "out.csv");
+                    table.Export(exported);
+                    table.LoadData(exported);
                     Assert.Equal(new[] { 1, 2 }, table.Data.Select(r => r.Id));
 
                     CsvDataHelper.Password = "wrong";

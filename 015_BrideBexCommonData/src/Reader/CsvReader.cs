@@ -375,11 +375,9 @@ namespace BrideBex.Common.Data.Reader
 					int start = 0;
 					do
 					{
-						// Each pass drops the first start header entries by position, not by
-						// column key; because the header dictionary skips empty header cells, the
-						// key after the last match can be larger than its position, so later
-						// passes can re-read columns already assigned.
-						parsed = ParseDefined(subType, header.Skip(start).ToDictionary(y => y.Key, y => y.Value));
+						// Each pass keeps the columns from start on by column key, which stays right
+						// where the header dictionary skips empty header cells.
+						parsed = ParseDefined(subType, header.Where(y => y.Key >= start).ToDictionary(y => y.Key, y => y.Value));
 						if (parsed.Count() > 0)
 						{
 							subProperties.Add(parsed);
