@@ -634,7 +634,8 @@ return result;
 
 internal static unsafe Path3DIterator* EndPath3DIterator(Path3DVector* vector, Path3DIterator* iterator)
 {
-InitPath3DIterator(vector, iterator);
+// The end iterator points past the last element.
+SetPath3DIteratorParts(iterator, (Allplan.Geometry.Path3D*)((long*)vector)[1], (std._Container_base0*)vector);
 Path3DIterator* result = iterator;
 return result;
 }

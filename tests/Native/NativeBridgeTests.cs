@@ -117,6 +117,20 @@ namespace ManholeConfigurator.Tests.Native
         }
 
         [Fact]
+        public void Path3DIteratorsSpanTheVector()
+        {
+            Path3DVector vector = default;
+            Allplan.Geometry.Path3D path = default;
+            Module1.PushBackPath3D(&vector, &path);
+            Module1.PushBackPath3D(&vector, &path);
+            Path3DIterator begin, end;
+            Module1.BeginPath3DIterator(&vector, &begin);
+            Module1.EndPath3DIterator(&vector, &end);
+            Assert.Equal(2 * 16, (long)end._Ptr - (long)begin._Ptr);
+            Module1.ClearPath3DContainer(&vector);
+        }
+
+        [Fact]
         public void AlignDuplicateAndPlace()
         {
             byte* space = stackalloc byte[64];

@@ -38,7 +38,7 @@ namespace BrideBex.Converters
 		{
 			double toConvert = 0;
 			// Text that does not parse becomes 0 before clamping, so it may show as Min.
-			double.TryParse(value.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out toConvert);
+			double.TryParse(System.Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Any, CultureInfo.InvariantCulture, out toConvert);
 
 			toConvert = Limit(toConvert);
 
@@ -47,8 +47,9 @@ namespace BrideBex.Converters
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			double converted = (double)doubleHelper.ConvertBack(value, culture);
-			return Limit(converted);
+			// A lone minus comes back as typed, not as a number.
+			object converted = doubleHelper.ConvertBack(value, culture);
+			return converted is double number ? Limit(number) : converted;
 		}
 
 		/// <summary>
