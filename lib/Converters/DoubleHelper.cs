@@ -30,10 +30,10 @@ namespace Converters
 			actualValue = SplitAtString(actualValue, '.');
 			actualValue = SplitAtString(actualValue, ',');
 
-			var (Success, ResultValue) = ParseDouble(actualValue, swissCulture);
+			var (success, resultValue) = ParseDouble(actualValue, swissCulture);
 
-			if (Success)
-				return ResultValue;
+			if (success)
+				return resultValue;
 
 			return 0.0d;
 		}

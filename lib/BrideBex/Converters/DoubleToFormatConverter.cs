@@ -18,8 +18,7 @@ namespace BrideBex.Converters
 
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			var converted = doubleHelper.Convert(value, culture);
-			return converted;
+			return doubleHelper.Convert(value, culture);
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
