@@ -15,7 +15,7 @@ namespace Common.Data.Directories
     /// </summary>
     public class AnchorDirectory : IDirectoryRegion
     {
-        private Dictionary<string, Re2File> ANCHORS_READ = new();
+        private Dictionary<string, Re2File> readAnchors = new();
         private string Path;
 
         public DirectoryFilesData Anchors { get; set; } = new DirectoryFilesData("*.re2x");
@@ -40,14 +40,15 @@ namespace Common.Data.Directories
         /// </summary>
         public Re2File GetAnchorRe2File(string anchorType)
         {
-            if (!ANCHORS_READ.ContainsKey(anchorType))
+            if (!readAnchors.ContainsKey(anchorType))
             {
                 // The anchor type is used directly as the file name. The second argument is the
                 // unit conversion factor passed to Re2File.
                 var file = new Re2File(System.IO.Path.Combine(Path, anchorType), 1);
-                ANCHORS_READ.Add(anchorType, file);
+                readAnchors.Add(anchorType, file);
             }
-            return ANCHORS_READ[anchorType];
+            return readAnchors[anchorType];
+
         }
     }
 }

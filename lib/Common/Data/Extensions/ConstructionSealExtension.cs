@@ -13,9 +13,8 @@ namespace Common.Data.Extensions
 
         public static IEnumerable<string> GetUniqueSeals(string pipe)
         {
-            var tmp = ExcelData.InletsData.Seals.Where(x => x.Pipe == pipe);
+            return ExcelData.InletsData.Seals.Where(x => x.Pipe == pipe).Select(x => x.Seal).Distinct();
 
-            return tmp.Select(x => x.Seal).Distinct();
         }
 
         public static IEnumerable<int> GetUniqueDiameters(string pipe, string seal)

@@ -64,21 +64,22 @@ namespace Common.Data.Base
             // The pipe must be known
             if (!Sleeves.ContainsKey(pipe)) throw new FileNotFoundException();
             // Sleeve Must be a number
-            if (!int.TryParse(sleeve, out int sleeveData)) throw new FileNotFoundException();
+            if (!int.TryParse(sleeve, out int sleeveNumber)) throw new FileNotFoundException();
             // Load the sleeve data of the pipe.
             if (Sleeves[pipe] == null)
             {
-                var sleeveDaten = new SleeveData();
-                sleeveDaten.Load(System.IO.Path.Combine(Path, pipe));
-                Sleeves[pipe] = sleeveDaten;
+                var sleeveData = new SleeveData();
+                sleeveData.Load(System.IO.Path.Combine(Path, pipe));
+                Sleeves[pipe] = sleeveData;
             }
             // Pipes can not be null
             if (Sleeves[pipe].Pipes == null) throw new FileNotFoundException();
             // catch the sleeve.
-            if (!Sleeves[pipe].Pipes.Contains(sleeveData)) throw new FileNotFoundException();
-            var o = Directories.FirstOrDefault(x => x.Name.Equals(pipe));
+            if (!Sleeves[pipe].Pipes.Contains(sleeveNumber)) throw new FileNotFoundException();
+            var pipeDirectory = Directories.FirstOrDefault(x => x.Name.Equals(pipe));
             sleeve = sleeve + ".";
-            var file = o.GetFiles().FirstOrDefault(x => x.Name.StartsWith(sleeve))?.FullName ?? throw new FileNotFoundException();
+            var file = pipeDirectory.GetFiles()
+.FirstOrDefault(x => x.Name.StartsWith(sleeve))?.FullName ?? throw new FileNotFoundException();
             return new Re2File(file, 10);
         }
 

@@ -29,14 +29,14 @@ namespace Common.Data.Schachtaufbau
         public override void Loaded()
         {
             Re2Directories.Clear();
-            DNs.Clear();
+            ConstructionTypes.Clear();
         }
 
         public IEnumerable<string> GetTypes(string diameter)
         {
-            if (DNs.ContainsKey(diameter))
+            if (ConstructionTypes.ContainsKey(diameter))
             {
-                return DNs[diameter];
+                return ConstructionTypes[diameter];
             }
 
             var path = Directories.Where(x => x.Name == diameter).Select(x => x.FullName).FirstOrDefault();
@@ -46,19 +46,19 @@ namespace Common.Data.Schachtaufbau
                 return Enumerable.Empty<string>();
             }
 
-            var data = new DirectoryFilesData("*", SearchOption.TopDirectoryOnly);
-            data.Load(path);
+            var files = new DirectoryFilesData("*", SearchOption.TopDirectoryOnly);
+            files.Load(path);
 
-            DNs.Add(diameter, data.Files.Select(x => System.IO.Path.GetFileNameWithoutExtension(x.Name)).OrderBy(x => x).ToList());
+            ConstructionTypes.Add(diameter, files.Files.Select(x => System.IO.Path.GetFileNameWithoutExtension(x.Name)).OrderBy(x => x).ToList());
 
 
 
-            var data2 = new DirectoryData();
-            data2.Load(path);
+            var folders = new DirectoryData();
+            folders.Load(path);
 
-            DNs[diameter].AddRange(data2.Directories.Select(x => x.Name).OrderBy(x => x).ToList());
+            ConstructionTypes[diameter].AddRange(folders.Directories.Select(x => x.Name).OrderBy(x => x).ToList());
 
-            return DNs[diameter];
+            return ConstructionTypes[diameter];
         }
 
         public IEnumerable<int> GetHeights(string diameter)
@@ -89,20 +89,21 @@ namespace Common.Data.Schachtaufbau
         {
             var directory = System.IO.Path.Combine(Path, diameter.ToString(), type);
 
-            var dir_deckel = System.IO.Path.Combine(directory, "Deckel");
+            var deckelDirectory = System.IO.Path.Combine(directory, "Deckel");
 
             return new RuhepodestFiles
             {
                 _150 = new Re2File(System.IO.Path.Combine(directory, "150.re2"), 1000d),
                 _350 = new Re2File(System.IO.Path.Combine(directory, "350.re2"), 1000d),
 
-                RuhepodestDeckelPath = System.IO.Path.Combine(dir_deckel, "RuhePodestDeckel.bin"),
-                RuhePodestDeckelStiftPath = System.IO.Path.Combine(dir_deckel, "RuhePodestDeckelStift.bin"),
-                RuhePodestDeckelWinkelPath = System.IO.Path.Combine(dir_deckel, "RuhePodestDeckelWinkel.bin")
+                RuhepodestDeckelPath = System.IO.Path.Combine(deckelDirectory, "RuhePodestDeckel.bin"),
+                RuhePodestDeckelStiftPath = System.IO.Path.Combine(deckelDirectory, "RuhePodestDeckelStift.bin"),
+                RuhePodestDeckelWinkelPath = System.IO.Path.Combine(deckelDirectory, "RuhePodestDeckelWinkel.bin")
             };
         }
 
-        private Dictionary<string, List<string>> DNs { get; set; } = new Dictionary<string, List<string>>();
+        private Dictionary<string, List<string>> ConstructionTypes { get; set; }
+ = new Dictionary<string, List<string>>();
 
         private Dictionary<string, Re2Directory> Re2Directories { get; set; } = new Dictionary<string, Re2Directory>();
     }

@@ -28,8 +28,7 @@ namespace Common.Data.Directories
             Task.Run(async () =>
             {
                 using CsvReader<SealData> reader = new(Path.Combine(path, "Dichtungen.csv"), ';');
-                IEnumerable<SealData> csvData = await reader.ReadCsv();
-                Seals = csvData;
+                Seals = await reader.ReadCsv();
 
             }).Wait();
 

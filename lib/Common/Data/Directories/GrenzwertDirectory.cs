@@ -63,8 +63,7 @@ namespace Common.Data.Directories
                 {
                     using (CsvReader<InnerDiameterData> reader = new(Path.Combine(path, "Innendurchmesser.CSV"), ';'))
                     {
-                        IEnumerable<InnerDiameterData> csvData = await reader.ReadCsv();
-                        InnerDiameters = csvData;
+                        InnerDiameters = await reader.ReadCsv();
                     }
 
                     // A missing Stahlkernhohe file is tolerated and leaves the list empty. A
@@ -72,8 +71,7 @@ namespace Common.Data.Directories
                     try
                     {
                         using CsvReader<StahlkernhoheData> reader = new(Path.Combine(path, "Stahlkernhohe.CSV"), ';');
-                        IEnumerable<StahlkernhoheData> csvData = await reader.ReadCsv();
-                        Stahlkernhohe = csvData;
+                        Stahlkernhohe = await reader.ReadCsv();
                     }
                     catch (FileNotFoundException) { }
                 }).Wait();
@@ -89,19 +87,19 @@ namespace Common.Data.Directories
         {
             for (var i = 0; i < AltitudeLimites.Data.Count(); i++)
             {
-                AltitudeData? x = AltitudeLimites.Data.ElementAt(i);
-                if (x == null || x.Altitudes == null)
+                AltitudeData? altitudeData = AltitudeLimites.Data.ElementAt(i);
+                if (altitudeData == null || altitudeData.Altitudes == null)
                 {
                     continue;
                 }
 
                 // The keys are copied first, because the values are written inside the loop.
-                var keys = x.Altitudes.Keys.ToArray();
+                var keys = altitudeData.Altitudes.Keys.ToArray();
                 for (var j = 0; j < keys.Length; j++)
                 {
-                    var y = keys.ElementAt(j);
                     // For example, 250 in the file becomes 0.25.
-                    x.Altitudes[y] /= 1000d;
+                    altitudeData.Altitudes[keys[j]] /= 1000d;
+
                 }
             }
         }

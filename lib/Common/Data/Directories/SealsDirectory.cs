@@ -26,8 +26,8 @@ namespace Common.Data.Directories
         /// </summary>
         public Re2File GetSeal(string seal)
         {
-            var pipeSpecificPath = Path.Combine(seal + ".re2");
-            return new Re2File(Path.Combine(path, pipeSpecificPath), 1);
+            return new Re2File(Path.Combine(path, seal + ".re2"), 1);
+
         }
 
         /// <summary>

@@ -33,7 +33,8 @@ namespace Common.Data.Extensions
                 return Enumerable.Empty<int>();
             }
             // Rows are keyed by base type through the Diameter column.
-            Anschlussnennweiten? diameter = diameterData!.Where(x => x.Diameter == baseType).FirstOrDefault();
+            Anschlussnennweiten? diameter = diameterData.Where(
+x => x.Diameter == baseType).FirstOrDefault();
             if (diameter == null)
             {
                 return Enumerable.Empty<int>();
@@ -88,14 +89,14 @@ namespace Common.Data.Extensions
 
         public static int GetBanquetBisOK(string baseType)
         {
-            BanquetRaiseData? x = ExcelData.Grenzwerte.BanquetRaise.Data.Where(x => x.Type == baseType).FirstOrDefault();
-            if (x == null)
+            BanquetRaiseData? banquetRaise = ExcelData.Grenzwerte.BanquetRaise.Data.Where(x => x.Type == baseType).FirstOrDefault();
+            if (banquetRaise == null)
             {
                 return 0;
             }
 
             // The fractional part is truncated.
-            return (int)x.MinDistanceOK;
+            return (int)banquetRaise.MinDistanceOK;
         }
 
         /// <summary>
@@ -163,8 +164,7 @@ namespace Common.Data.Extensions
         /// </summary>
         public static IEnumerable<int>? GetStahlkernhoheDict(this string baseType)
         {
-            IEnumerable<StahlkernhoheData>? data = null;
-            data = ExcelData.Grenzwerte.Stahlkernhohe;
+            IEnumerable<StahlkernhoheData>? data = ExcelData.Grenzwerte.Stahlkernhohe;
 
             StahlkernhoheData? shData = data.Where(x => x.Diameter == baseType).FirstOrDefault();
             if (shData == null)
