@@ -7,6 +7,6 @@ public static class ManholeTypeExtension
     public static string GetPath(this ManholeType type)
     {
        // Throws NullReferenceException if a member lacks a Path attribute.
-       return (type.GetAttributeOfType<PathAttribute>() as PathAttribute).Path;
+       return type.GetAttributeOfType<PathAttribute>().Path;
     }
 }

@@ -16,7 +16,7 @@ public static class ManholeTypeUtil
     {
         foreach (ManholeType type in TYPES)
         {
-            var path = (type.GetAttributeOfType<PathAttribute>() as PathAttribute).Path;
+            var path = type.GetAttributeOfType<PathAttribute>().Path;
             if (path.ToLower() == str.ToLower())
             {
                 return type;

@@ -11,13 +11,13 @@ public static class ManufacturingPlantUtil
         // Without this check UNKNOWN would fail with a NullReferenceException on the missing
         // attribute.
         if (plant.Equals(ManufacturingPlant.UNKNOWN)) throw new ArgumentException("Plant must not be UNKNOWN");
-        return (plant.GetAttributeOfType<ManufacturingPlantAttribute>() as ManufacturingPlantAttribute).Plant;
+        return plant.GetAttributeOfType<ManufacturingPlantAttribute>().Plant;
     }
 
     public static string GetEmail(this ManufacturingPlant plant)
     {
         if (plant.Equals(ManufacturingPlant.UNKNOWN)) throw new ArgumentException("Plant must not be UNKNOWN");
-        return (plant.GetAttributeOfType<ManufacturingPlantAttribute>() as ManufacturingPlantAttribute).Email;
+        return plant.GetAttributeOfType<ManufacturingPlantAttribute>().Email;
     }
 
     public static bool IsUnknown(this ManufacturingPlant plant)
