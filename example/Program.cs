@@ -58,7 +58,7 @@ namespace ManholeExample
             string pipe = ExcelData.Muffen.GetUniqueSleeves().Last();
             manhole.Base.Connections.Add(new BaseConnectionModel { ConnectionType = ConnectionType.MainOutlet, Pipe = pipe, Sleeve = GrenzwertExtension.GetDiameters(manhole.Base.Type, pipe, false).Last().ToString(), Angle = 180 });
             manhole.Base.Connections.Add(new BaseConnectionModel { ConnectionType = ConnectionType.MainInlet, Pipe = pipe, Sleeve = GrenzwertExtension.GetDiameters(manhole.Base.Type, pipe, true).First().ToString(), Altitude = 0.02 });
-            manhole.RegisterInternlaUpdate();
+            manhole.RegisterInternalUpdate();
             manhole.Construction.Rings.Count = 1;
             manhole.Construction.Rings[0].Type = ExcelData.Construction.GetTypes(dn).First();
             manhole.Top.Type = ExcelData.TopDirectoryData.Top.GetTypes(dn).Last();

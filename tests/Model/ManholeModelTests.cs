@@ -32,7 +32,7 @@ namespace ManholeConfigurator.Tests.Model
         public void RegisteredUpdateKeepsTheRemainingHeightCurrent()
         {
             var manhole = Manholes.Configured();
-            manhole.RegisterInternlaUpdate();
+            manhole.RegisterInternalUpdate();
             try
             {
                 manhole.TargetHeight = 2.5;
@@ -46,7 +46,7 @@ namespace ManholeConfigurator.Tests.Model
             }
             finally
             {
-                manhole.UnRegisterInternlaUpdate();
+                manhole.UnRegisterInternalUpdate();
             }
             manhole.TargetHeight = 3;
             Assert.Equal(650, manhole.RemainingHeight, 6);

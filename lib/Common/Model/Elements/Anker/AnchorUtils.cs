@@ -13,7 +13,7 @@ namespace Common.Model.Elements.Anker
         /// Cache of anchor CAD files keyed by string; it is static, so it is shared across all
         /// instances and threads.
         /// </summary>
-        static Dictionary<string, Re2File> ANCHORS_READ = new Dictionary<string, Re2File>();
+        static Dictionary<string, Re2File> readAnchors = new Dictionary<string, Re2File>();
 
         /// <summary>
         /// Places anchor number <paramref name="index"/> of the element. The row of the element's

@@ -123,8 +123,7 @@ namespace Common.Model
         public static string Base64Encode(string plainText)
         {
             var plainTextBytes = Encoding.UTF8.GetBytes(plainText);
-            var result = System.Convert.ToBase64String(plainTextBytes);
-            return result;
+            return System.Convert.ToBase64String(plainTextBytes);
         }
 
         /// <summary>
@@ -147,8 +146,8 @@ namespace Common.Model
         public ManholeModel Clone()
         {
             var jsonString = JsonConvert.SerializeObject(this);
-            var newModel = JsonConvert.DeserializeObject<ManholeModel>(jsonString, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
-            return newModel;
+            return JsonConvert.DeserializeObject<ManholeModel>(jsonString, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
+
         }
 
         /// <summary>

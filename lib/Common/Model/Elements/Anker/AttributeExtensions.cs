@@ -13,8 +13,8 @@ namespace Common.Model.Elements.Anker
         {
             // Inherited attributes are included; only the first match is returned, and the cast of
             // null gives default(T) when none is present.
-            var result = (T)type.GetCustomAttributes(typeof(T), true).FirstOrDefault();
-            return result;
+            return (T)type.GetCustomAttributes(typeof(T), true).FirstOrDefault();
+
         }
     }
 }

@@ -90,16 +90,16 @@ namespace Common.Model.Passrohr
         /// </summary>
         public static int GetLength(this DefaultValueType valueType, int diameter)
         {
-            var attributeDatabase = PassrohrData.GrenzwertData.LengthRanges.FirstOrDefault(x => x.Diameter.Equals(diameter));
-            if (attributeDatabase == null) { return 0; }
+            var lengthRange = PassrohrData.GrenzwertData.LengthRanges.FirstOrDefault(x => x.Diameter.Equals(diameter));
+            if (lengthRange == null) { return 0; }
             switch (valueType)
             {
                 case DefaultValueType.Max:
-                    return attributeDatabase.MaxLength;
+                    return lengthRange.MaxLength;
                 case DefaultValueType.Min:
-                    return attributeDatabase.MinLength;
+                    return lengthRange.MinLength;
                 case DefaultValueType.Default:
-                    return attributeDatabase.DefaultLength;
+                    return lengthRange.DefaultLength;
                 default:
                     return 0;
             }

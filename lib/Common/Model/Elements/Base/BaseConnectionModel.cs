@@ -43,7 +43,7 @@ namespace Common.Model.Elements.Base
         {
             get
             {
-                var pipe = Pipe; ;
+                var pipe = Pipe;
                 // Returns null whenever the seal directory is not loaded, the pipe is not listed,
                 // or no seal is given for this sleeve size.
                 if (ExcelData.SealsDirectory == null ||

@@ -12,7 +12,7 @@ namespace Common.Model
     public static class InternalUpdateExtension
     {
         private static ManholeModel _manhole;
-        public static void RegisterInternlaUpdate(this ManholeModel model)
+        public static void RegisterInternalUpdate(this ManholeModel model)
         {
             _manhole = model;
             model.PropertyChanged += ModelOnPropertyChanged;
@@ -27,7 +27,7 @@ namespace Common.Model
         /// Must be called with the same model that was registered, or the handlers on the earlier
         /// model stay attached.
         /// </summary>
-        public static void UnRegisterInternlaUpdate(this ManholeModel model)
+        public static void UnRegisterInternalUpdate(this ManholeModel model)
         {
             _manhole = model;
             model.PropertyChanged -= ModelOnPropertyChanged;

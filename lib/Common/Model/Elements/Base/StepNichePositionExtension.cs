@@ -12,9 +12,9 @@ namespace Common.Model.Elements.Base
     /// </summary>
     public static class StepNichePositionExtension
     {
-        public static string AsString(this StepNichePosition orientation)
+        public static string AsString(this StepNichePosition position)
         {
-            DescriptionAttribute attribute = orientation.GetAttributeOfType<DescriptionAttribute>();
+            DescriptionAttribute attribute = position.GetAttributeOfType<DescriptionAttribute>();
             if (attribute != null)
             {
                 return attribute.Description;
@@ -23,9 +23,9 @@ namespace Common.Model.Elements.Base
             return string.Empty;
         }
 
-        public static double AsDouble(this StepNichePosition orientation)
+        public static double AsDouble(this StepNichePosition position)
         {
-            BrideBex.Common.Extensions.Attributes.DoubleAttribute attribute = orientation.GetAttributeOfType<BrideBex.Common.Extensions.Attributes.DoubleAttribute>();
+            BrideBex.Common.Extensions.Attributes.DoubleAttribute attribute = position.GetAttributeOfType<BrideBex.Common.Extensions.Attributes.DoubleAttribute>();
             if (attribute != null)
             {
                 return attribute.Value;

@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 using Common.Model;
-using ObjectVisibilityAttribute = PropertyChanged.DoNotNotifyAttribute;
+using PropertyChanged;
 
 namespace Common.Model.Durchlaufschacht
 {
@@ -20,10 +20,10 @@ namespace Common.Model.Durchlaufschacht
     public class DurchlaufschachtModel : ElementModel, INotifyPropertyChanged
     {
         /// <summary>
-        /// Fields carry the aliased DoNotNotify attribute so Fody does not weave notifications over
+        /// Fields carry DoNotNotify so Fody does not weave notifications over
         /// the hand-written setters.
         /// </summary>
-        [ObjectVisibility] private string type = string.Empty;
+        [DoNotNotify] private string type = string.Empty;
 
         /// <summary>
         /// Raised after all property notifications and after the dimensions have been re-parsed
@@ -177,9 +177,9 @@ namespace Common.Model.Durchlaufschacht
             }
         }
 
-        [ObjectVisibility] private VersetzhuelsenType versetzhuelse = VersetzhuelsenType.NONE;
-        [ObjectVisibility] private string versetzhuelseType = "";
-        [ObjectVisibility] private int versetzhuelseCount = 0;
+        [DoNotNotify] private VersetzhuelsenType versetzhuelse = VersetzhuelsenType.NONE;
+        [DoNotNotify] private string versetzhuelseType = "";
+        [DoNotNotify] private int versetzhuelseCount = 0;
 
         public VersetzhuelsenType Versetzhuelse
         {
@@ -220,7 +220,7 @@ namespace Common.Model.Durchlaufschacht
             }
         }
 
-        [ObjectVisibility] private int ringDiameter = 0;
+        [DoNotNotify] private int ringDiameter = 0;
 
         public int RingDiameter
         {
@@ -234,7 +234,7 @@ namespace Common.Model.Durchlaufschacht
                 OnPropertyChanged(nameof(this.RingDiameter));
             }
         }
-        [ObjectVisibility] private int ringWallThickness = 0;
+        [DoNotNotify] private int ringWallThickness = 0;
 
         public int RingWallThickness
         {
@@ -248,7 +248,7 @@ namespace Common.Model.Durchlaufschacht
                 OnPropertyChanged(nameof(this.RingWallThickness));
             }
         }
-        [ObjectVisibility] private int ringSleeveHeightTop = 0;
+        [DoNotNotify] private int ringSleeveHeightTop = 0;
         public int RingSleeveHeightTop
         {
             get => this.ringSleeveHeightTop;
@@ -262,7 +262,7 @@ namespace Common.Model.Durchlaufschacht
             }
         }
 
-        [ObjectVisibility] private double gradient = 0;
+        [DoNotNotify] private double gradient = 0;
 
         public double Gradient
         {
@@ -277,7 +277,7 @@ namespace Common.Model.Durchlaufschacht
             }
         }
 
-        [ObjectVisibility] private double einlaufKnickAngle = 0;
+        [DoNotNotify] private double einlaufKnickAngle = 0;
 
         public double EinlaufKnickAngle
         {
@@ -293,7 +293,7 @@ namespace Common.Model.Durchlaufschacht
                 OnPropertyChanged(nameof(this.EinlaufKnickAngle));
             }
         }
-        [ObjectVisibility] private int einlaufKnickDistance = 0;
+        [DoNotNotify] private int einlaufKnickDistance = 0;
 
         public int EinlaufKnickDistance
         {
@@ -307,7 +307,7 @@ namespace Common.Model.Durchlaufschacht
                 OnPropertyChanged(nameof(this.EinlaufKnickDistance));
             }
         }
-        [ObjectVisibility] private double auslaufKnickAngle = 0;
+        [DoNotNotify] private double auslaufKnickAngle = 0;
 
         public double AuslaufKnickAngle
         {
@@ -323,7 +323,7 @@ namespace Common.Model.Durchlaufschacht
             }
         }
 
-        [ObjectVisibility] private int auslaufKnickDistance = 0;
+        [DoNotNotify] private int auslaufKnickDistance = 0;
 
         public int AuslaufKnickDistance
         {
@@ -342,7 +342,7 @@ namespace Common.Model.Durchlaufschacht
 
         public double BellSleeveHeight { get; set; }
 
-        [ObjectVisibility] private double altitude = 0;
+        [DoNotNotify] private double altitude = 0;
 
         /// <summary>
         /// Default 0

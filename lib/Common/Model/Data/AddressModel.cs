@@ -1,5 +1,4 @@
 using System;
-using ObjectVisibilityAttribute = PropertyChanged.DoNotNotifyAttribute;
 using System.ComponentModel;
 using PropertyChanged;
 
@@ -20,7 +19,7 @@ namespace Common.Model.Data
         /// <summary>
         /// Strings default to "" rather than null so bindings and comparisons see an empty value.
         /// </summary>
-        [ObjectVisibility] private string name = "";
+        [DoNotNotify] private string name = "";
 
         public string Name
         {
@@ -36,7 +35,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private string address = "";
+        [DoNotNotify] private string address = "";
 
         public string Address
         {
@@ -51,7 +50,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private string town = "";
+        [DoNotNotify] private string town = "";
 
         public string Town
         {
@@ -66,7 +65,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private string postalCode = "";
+        [DoNotNotify] private string postalCode = "";
 
         public string PostalCode
         {
@@ -81,7 +80,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private string email = "";
+        [DoNotNotify] private string email = "";
 
         public string Email
         {
@@ -96,7 +95,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private string phone = "";
+        [DoNotNotify] private string phone = "";
 
         public string Phone
         {
@@ -111,7 +110,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private string mobilePhone = "";
+        [DoNotNotify] private string mobilePhone = "";
 
         public string MobilePhone
         {
@@ -126,7 +125,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private string customerNumber = "";
+        [DoNotNotify] private string customerNumber = "";
 
         public string CustomerNumber
         {
@@ -141,7 +140,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private string number = "";
+        [DoNotNotify] private string number = "";
 
         public string Number
         {
@@ -159,7 +158,7 @@ namespace Common.Model.Data
         /// <summary>
         /// Visibility flags default to true, so every field shows until a preset hides it.
         /// </summary>
-        [ObjectVisibility] private bool isNameVis = true;
+        [DoNotNotify] private bool isNameVis = true;
 
         public bool IsNameVis
         {
@@ -174,7 +173,7 @@ namespace Common.Model.Data
             }
         }
 
-        [ObjectVisibility] private bool isAddressVis = true;
+        [DoNotNotify] private bool isAddressVis = true;
 
         public bool IsAddressVis
         {
@@ -188,7 +187,7 @@ namespace Common.Model.Data
                 OnPropertyChanged(nameof(this.IsAddressVis));
             }
         }
-        [ObjectVisibility] private bool isTownVis = true;
+        [DoNotNotify] private bool isTownVis = true;
 
         public bool IsTownVis
         {
@@ -202,7 +201,7 @@ namespace Common.Model.Data
                 OnPropertyChanged(nameof(this.IsTownVis));
             }
         }
-        [ObjectVisibility] private bool isPostalCodeVis = true;
+        [DoNotNotify] private bool isPostalCodeVis = true;
 
         public bool IsPostalCodeVis
         {
@@ -216,7 +215,7 @@ namespace Common.Model.Data
                 OnPropertyChanged(nameof(this.IsPostalCodeVis));
             }
         }
-        [ObjectVisibility] private bool isEmailVis = true;
+        [DoNotNotify] private bool isEmailVis = true;
 
         public bool IsEmailVis
         {
@@ -230,7 +229,7 @@ namespace Common.Model.Data
                 OnPropertyChanged(nameof(this.IsEmailVis));
             }
         }
-        [ObjectVisibility] private bool isPhoneVis = true;
+        [DoNotNotify] private bool isPhoneVis = true;
 
         public bool IsPhoneVis
         {
@@ -244,7 +243,7 @@ namespace Common.Model.Data
                 OnPropertyChanged(nameof(this.IsPhoneVis));
             }
         }
-        [ObjectVisibility] private bool isMobilePhoneVis = true;
+        [DoNotNotify] private bool isMobilePhoneVis = true;
 
         public bool IsMobilePhoneVis
         {
@@ -258,7 +257,7 @@ namespace Common.Model.Data
                 OnPropertyChanged(nameof(this.IsMobilePhoneVis));
             }
         }
-        [ObjectVisibility] private bool isCustomerNumberVis = true;
+        [DoNotNotify] private bool isCustomerNumberVis = true;
 
         public bool IsCustomerNumberVis
         {
@@ -272,7 +271,7 @@ namespace Common.Model.Data
                 OnPropertyChanged(nameof(this.IsCustomerNumberVis));
             }
         }
-        [ObjectVisibility] private bool isNumberVis = true;
+        [DoNotNotify] private bool isNumberVis = true;
 
         public bool IsNumberVis
         {

@@ -110,14 +110,14 @@ namespace Common.Model.Passrohr
 
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int _rohrLänge;
+        private int _length;
         public int Length
         {
-            get => _rohrLänge;
+            get => _length;
             set
             {
-                if (_rohrLänge == value) return;
-                _rohrLänge = value;
+                if (_length == value) return;
+                _length = value;
                 OnPropertyChanged(nameof(Length));
             }
         }
@@ -137,14 +137,14 @@ namespace Common.Model.Passrohr
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int _plusAngle;
+        private int _sliceAngle;
         public int SliceAngle
         {
-            get => _plusAngle;
+            get => _sliceAngle;
             set
             {
-                if (_plusAngle == value) return;
-                _plusAngle = value;
+                if (_sliceAngle == value) return;
+                _sliceAngle = value;
                 OnPropertyChanged(nameof(SliceAngle));
             }
         }
