@@ -28,8 +28,7 @@ namespace Common.UserSettings
         /// </summary>
         public AppSettings GetSettings()
         {
-            var officeSettings = GetOfficeSettings();
-            return officeSettings;
+            return GetOfficeSettings();
         }
 
         private AppSettings GetOfficeSettings()
@@ -44,11 +43,11 @@ namespace Common.UserSettings
         private AppSettings GetSettings(string path)
         {
             var settingsFullPath = Path.Combine(path, SETTINGS_FILE_NAME);
-            ISettingsService<AppSettings> filedReader = new FileSettings<AppSettings>(settingsFullPath);
-            var signleSettings = filedReader.Load();
-            if (signleSettings != null)
+            ISettingsService<AppSettings> settingsService = new FileSettings<AppSettings>(settingsFullPath);
+            var settings = settingsService.Load();
+            if (settings != null)
             {
-                return signleSettings;
+                return settings;
             }
 
             return new AppSettings();
@@ -60,8 +59,8 @@ namespace Common.UserSettings
         private void StoreFileSettings(string path, AppSettings settings)
         {
             var settingsFullPath = Path.Combine(path, SETTINGS_FILE_NAME);
-            ISettingsService<AppSettings> filedReader = new FileSettings<AppSettings>(settingsFullPath);
-            filedReader.Save(settings);
+            ISettingsService<AppSettings> settingsService = new FileSettings<AppSettings>(settingsFullPath);
+            settingsService.Save(settings);
         }
 
         /// <summary>
@@ -80,13 +79,14 @@ namespace Common.UserSettings
         {
             // The reader is disposed before any fallback is created; a null load yields default
             // RegistrySettings.
-            using (ISettingsService<RegistrySettings> filedReader = new RegistrySettings<RegistrySettings>(GetRegistryPath()))
+            using (ISettingsService<RegistrySettings> settingsService = new RegistrySettings<RegistrySettings>(GetRegistryPath()))
             {
-                var signleSettings = filedReader.Load();
-                if (signleSettings != null)
+                var settings = settingsService.Load();
+                if (settings != null)
                 {
-                    return signleSettings;
+                    return settings;
                 }
+
             }
 
             return new RegistrySettings();
