@@ -6,58 +6,42 @@ internal partial class Module1
 {
     internal unsafe static boost.tuples.lg* hme(boost.tuples.lg* _Arg)
     {
-        boost.tuples.lg* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.pu* hmh(std.pu* _Arg)
     {
-        std.pu* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static boost.tuples.lg** hmi(boost.tuples.lg** _Arg)
     {
-        boost.tuples.lg** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.ia* hmk(std.ia* _Arg)
     {
-        std.ia* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.pz* hmn(std.pz* _Arg)
     {
-        std.pz* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.ia** hmo(std.ia** _Arg)
     {
-        std.ia** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.qd* hmp(std.qd* _Arg)
     {
-        std.qd* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.ef* hmq(std.ef* _Arg)
     {
-        std.ef* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -88,9 +72,7 @@ internal partial class Module1
 
     internal unsafe static std.qm* hnd(std.qm* _Arg)
     {
-        std.qm* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -110,16 +92,12 @@ internal partial class Module1
 
     internal unsafe static std.pf* hng(std.pf* _Arg)
     {
-        std.pf* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static ln* hni(ln* _Ptr)
     {
-        ln* result;
-        result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal unsafe static void hnj(std.qu* __unnamed000, ln* _Ptr)
@@ -129,9 +107,7 @@ internal partial class Module1
 
     internal unsafe static boost.tuples.lg* hnk(boost.tuples.lg* _Ptr)
     {
-        boost.tuples.lg* result;
-        result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal unsafe static void hnl(std.pu* __unnamed000, boost.tuples.lg* _Ptr)
@@ -141,9 +117,7 @@ internal partial class Module1
 
     internal unsafe static lr* hnm(lr* _Ptr)
     {
-        lr* result;
-        result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal unsafe static void hnn(std.qw* __unnamed000, lr* _Ptr)
@@ -153,9 +127,7 @@ internal partial class Module1
 
     internal unsafe static std.ia* hno(std.ia* _Ptr)
     {
-        std.ia* result;
-        result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal unsafe static void hnp(std.pz* __unnamed000, std.ia* _Ptr)
@@ -165,16 +137,12 @@ internal partial class Module1
 
     internal unsafe static std.pk** hnq(std.pk** _Val)
     {
-        std.pk** result;
-        result = _Val;
-        return result;
+        return _Val;
     }
 
     internal unsafe static std.pk** hnr(std.pk** _Arg)
     {
-        std.pk** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -194,37 +162,27 @@ internal partial class Module1
 
     internal unsafe static boost.exception_detail.error_info_base** hnv(boost.exception_detail.error_info_base** _Arg)
     {
-        boost.exception_detail.error_info_base** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.qh* hnw(std.qh* _Arg)
     {
-        std.qh* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std._Zero_then_variadic_args_t* hnx(std._Zero_then_variadic_args_t* _Arg)
     {
-        std._Zero_then_variadic_args_t* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static char** hny(char** _Val)
     {
-        char** result;
-        result = _Val;
-        return result;
+        return _Val;
     }
 
     internal unsafe static char** hnz(char** _Arg)
     {
-        char** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static char** hoa(char** _Location, char** _Src)
@@ -236,30 +194,22 @@ internal partial class Module1
 
     internal unsafe static sbyte** hob(sbyte** _Arg)
     {
-        sbyte** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static ulong* hoc(ulong* _Arg)
     {
-        ulong* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static sbyte** hod(sbyte** _Val)
     {
-        sbyte** result;
-        result = _Val;
-        return result;
+        return _Val;
     }
 
     internal unsafe static sbyte** hoe(sbyte** _Arg)
     {
-        sbyte** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static sbyte** hof(sbyte** _Location, sbyte** _Src)
@@ -271,16 +221,12 @@ internal partial class Module1
 
     internal unsafe static IAllplanWpfDialogNativeController** hog(IAllplanWpfDialogNativeController** _Arg)
     {
-        IAllplanWpfDialogNativeController** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std._Ref_count_base** hoh(std._Ref_count_base** _Arg)
     {
-        std._Ref_count_base** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -299,16 +245,12 @@ internal partial class Module1
 
     internal unsafe static std.qm* hok(std.qm* _Arg)
     {
-        std.qm* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static sbyte** hol(sbyte** _Arg)
     {
-        sbyte** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static sbyte** hom(sbyte** _Location, sbyte** _Src)
@@ -320,9 +262,7 @@ internal partial class Module1
 
     internal unsafe static std.pf* hon(std.pf* _Arg)
     {
-        std.pf* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static void hoo(std.pm** _Obj)
@@ -331,9 +271,7 @@ internal partial class Module1
 
     internal unsafe static std.mr* hop(std.mr* _Val)
     {
-        std.mr* result;
-        result = _Val;
-        return result;
+        return _Val;
     }
 
     internal unsafe static void hoq(std.qg* __unnamed000, std.mr* _Ptr)
@@ -754,9 +692,7 @@ internal partial class Module1
 
     internal unsafe static boost.python.objects.py_function_impl_base** hsw(boost.python.objects.py_function_impl_base** _Arg)
     {
-        boost.python.objects.py_function_impl_base** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -781,9 +717,7 @@ internal partial class Module1
 
     internal unsafe static boost.mpl.vr hsz(g.ea _Type, CppWrapper* _Ptr)
     {
-        boost.mpl.vr result;
-        result = default;
-        return result;
+        return default;
     }
 
     internal unsafe static void htb(boost.python.lj* self, sbyte* _Name, g.ea _Type, boost.python.detail.sk* _Signature, boost.mpl.fl _Tag)
@@ -792,9 +726,7 @@ internal partial class Module1
 
     internal unsafe static boost.mpl.vs htc(g.eb _Type, CppWrapper* _Ptr)
     {
-        boost.mpl.vs result;
-        result = default;
-        return result;
+        return default;
     }
 
     internal unsafe static void hte(boost.python.lj* self, sbyte* _Name, g.eb _Type, boost.python.detail.sk* _Signature, boost.mpl.fl _Tag)
@@ -813,9 +745,7 @@ internal partial class Module1
 
     internal unsafe static boost.mpl.vu htg(g.ec _Type, PaletteWrapper* _Ptr)
     {
-        boost.mpl.vu result;
-        result = default;
-        return result;
+        return default;
     }
 
     internal unsafe static void hti(boost.python.lk* self, sbyte* _Name, g.ec _Type, boost.python.detail.sk* _Signature, boost.mpl.fl _Tag)
@@ -824,9 +754,7 @@ internal partial class Module1
 
     internal unsafe static boost.mpl.vv htj(g.ed _Type, PaletteWrapper* _Ptr)
     {
-        boost.mpl.vv result;
-        result = default;
-        return result;
+        return default;
     }
 
     internal unsafe static void htl(boost.python.lk* self, sbyte* _Name, g.ed _Type, boost.python.detail.sk* _Signature, boost.mpl.fl _Tag)
@@ -890,9 +818,7 @@ internal partial class Module1
 
     internal unsafe static Allplan.Diagnostic.ExceptionContext* hud(Allplan.Diagnostic.ExceptionContext* _Val)
     {
-        Allplan.Diagnostic.ExceptionContext* result;
-        result = _Val;
-        return result;
+        return _Val;
     }
 
     internal unsafe static void hue(std.qd* __unnamed000, Allplan.Diagnostic.ExceptionContext* _Ptr, Allplan.Diagnostic.ExceptionContext* _Src)
@@ -945,23 +871,17 @@ internal partial class Module1
 
     internal unsafe static std.piecewise_construct_t* huj(std.piecewise_construct_t* _Arg)
     {
-        std.piecewise_construct_t* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.tt* huk(std.tt* _Arg)
     {
-        std.tt* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.hy* hul(std.hy* _Arg)
     {
-        std.hy* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -993,23 +913,17 @@ internal partial class Module1
 
     internal unsafe static std.pm** huo(std.pm** _Arg)
     {
-        std.pm** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static bool* hup(bool* _Arg)
     {
-        bool* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.pm** huq(std.pm** _Arg)
     {
-        std.pm** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.pm* hur(std.pm** _Val, std.pm** _New_val)
@@ -1023,9 +937,7 @@ internal partial class Module1
 
     internal unsafe static char** huu(char** _Arg)
     {
-        char** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static char** huv(char** _Location, char** _Src)
@@ -1062,9 +974,7 @@ internal partial class Module1
 
     internal unsafe static std.pm** hvc(std.pm** _Val)
     {
-        std.pm** result;
-        result = _Val;
-        return result;
+        return _Val;
     }
 
     internal unsafe static std.pm** hvd(std.pm** _Location, std.pm** _Src)
@@ -1081,9 +991,7 @@ internal partial class Module1
 
     internal unsafe static std.pk** hvg(std.pk** _Arg)
     {
-        std.pk** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.pk** hvh(std.pk** _Location, std.pk** _Src)
@@ -1266,30 +1174,22 @@ internal partial class Module1
 
     internal unsafe static std._Facet_base** hwo(std._Facet_base** _Arg)
     {
-        std._Facet_base** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static std.tz* hws(std.tz* _Arg)
     {
-        std.tz* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static bool* hwt(bool* _Arg)
     {
-        bool* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static boost.ik* hwy(boost.ik* _Arg)
     {
-        boost.ik* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static boost.exception_detail.fg* hwz(boost.exception_detail.fg* x, boost.ik* v)
@@ -1300,9 +1200,7 @@ internal partial class Module1
 
     internal unsafe static boost.il* hxa(boost.il* _Arg)
     {
-        boost.il* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static boost.exception_detail.fg* hxb(boost.exception_detail.fg* x, boost.il* v)
@@ -1313,9 +1211,7 @@ internal partial class Module1
 
     internal unsafe static boost.im* hxc(boost.im* _Arg)
     {
-        boost.im* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal unsafe static boost.exception_detail.fg* hxd(boost.exception_detail.fg* x, boost.im* v)
@@ -1369,9 +1265,7 @@ internal partial class Module1
 
     internal unsafe static boost.tuples.lg** hyh(boost.tuples.lg** _Arg)
     {
-        boost.tuples.lg** result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -1386,8 +1280,6 @@ internal partial class Module1
 
     internal unsafe static Allplan.Diagnostic.ExceptionContext* hym(Allplan.Diagnostic.ExceptionContext* _Arg)
     {
-        Allplan.Diagnostic.ExceptionContext* result;
-        result = _Arg;
-        return result;
+        return _Arg;
     }
 }

@@ -8,8 +8,7 @@ internal unsafe partial class Module1
 {
     internal static long gii()
     {
-        var rhs = long.MaxValue;
-        return rhs;
+        return long.MaxValue;
     }
 
     internal static unsafe void gip(std.bad_exception* self)
@@ -357,9 +356,7 @@ internal unsafe partial class Module1
 
     internal static boost.tuples.null_type gns()
     {
-        boost.tuples.null_type result;
-        result = default;
-        return result;
+        return default;
     }
 
     internal static unsafe boost.exception_ptr* gny(boost.exception_ptr* self, boost.je* ptr)
@@ -389,8 +386,7 @@ internal unsafe partial class Module1
             immortal = 1;
         else
             immortal = 0;
-        var result = immortal;
-        return result;
+        return immortal;
     }
 
     internal static unsafe void got(_object* op)
@@ -478,8 +474,7 @@ internal unsafe partial class Module1
     internal static unsafe _object* gpg(boost.python.ju* self, bool* x)
     {
         // Any true value becomes 1 for PyBool_FromLong.
-        var result = PyBool_FromLong(*x ? 1 : 0);
-        return result;
+        return PyBool_FromLong(*x ? 1 : 0);
     }
 
     internal static unsafe _object* gpi(boost.python.jv* self, std.ia* x)
@@ -506,8 +501,7 @@ internal unsafe partial class Module1
         else
             convertible = 0;
         // A conversion counts as successful exactly when a result pointer was stored.
-        bool result = convertible != 0;
-        return result;
+        return convertible != 0;
     }
 
     internal static unsafe void** gpm(boost.python.converter.arg_lvalue_from_python_base* self)
@@ -531,8 +525,7 @@ internal unsafe partial class Module1
 
     internal static unsafe _object* gpp(boost.python.jw* self)
     {
-        var result = self->m_p;
-        return result;
+        return self->m_p;
     }
 
     internal static unsafe _typeobject* gpq()
@@ -593,14 +586,12 @@ internal unsafe partial class Module1
 
     internal static unsafe _object* gpw(boost.python.api.object_base* self)
     {
-        var result = self->m_ptr;
-        return result;
+        return self->m_ptr;
     }
 
     internal static unsafe _object* gpx(boost.python.api.@object* x, boost.python.tag_t __unnamed001)
     {
-        var result = gpw((boost.python.api.object_base*)x);
-        return result;
+        return gpw((boost.python.api.object_base*)x);
     }
 
     internal static unsafe boost.python.api.slice_nil* gpy(boost.python.api.slice_nil* self)
@@ -713,8 +704,7 @@ internal unsafe partial class Module1
 
     internal static unsafe ln* grr(std.lo* self)
     {
-        var result = self->p;
-        return result;
+        return self->p;
     }
 
     internal static unsafe void grs(std.lo* self)
@@ -903,8 +893,7 @@ internal unsafe partial class Module1
 
     internal static unsafe lr* gsw(std.me* self)
     {
-        var result = self->myValue;
-        return result;
+        return self->myValue;
     }
 
     internal static unsafe void gsx(std.me* self)
@@ -1076,8 +1065,7 @@ internal unsafe partial class Module1
         // reports otherwise, the text comes from L.
         if (gvl(self))
             text = hfc(self->L);
-        sbyte* result = text;
-        return result;
+        return text;
     }
 
     internal static unsafe char* gvn(std.ia* self)
