@@ -89,8 +89,7 @@ internal static unsafe ulong AttMaxSize(AttAllocator* allocator)
 {
 // Same element limit as ComputePipeDataByteSize, so 48-byte elements never exceed the 64-bit byte
 // range.
-ulong result = 384307168202282325L;
-return result;
+return 384307168202282325L;
 }
 
 internal static unsafe AttAllocator* CastAtuToAtt(AtuAllocatorBase* allocator)
@@ -101,26 +100,22 @@ return result;
 
 internal static unsafe AttAllocator* ForwardAtt(AttAllocator* _Arg)
 {
-AttAllocator* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe AttAllocator* PassThroughAtt2(AttAllocator* _Arg)
 {
-AttAllocator* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe Allplan.Geometry.Point3D* PassThroughPoint(Allplan.Geometry.Point3D* _Arg)
 {
-Allplan.Geometry.Point3D* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe Allplan.Geometry.Point3D* PassThroughPointValue(Allplan.Geometry.Point3D* _Val)
 {
-Allplan.Geometry.Point3D* result = _Val;
-return result;
+return _Val;
 }
 
 internal static unsafe void ConstructPointAt(PointAllocator* allocator, Allplan.Geometry.Point3D* _Ptr, Allplan.Geometry.Point3D* source)
@@ -218,8 +213,7 @@ internal static unsafe void delete(void* memory, void* place, PointPlacement.__c
 /// </summary>
 internal static unsafe void* PlacementNew(ulong size, void* _Where, PointPlacement.__clr_placement_new_t tag)
 {
-void* result = _Where;
-return result;
+return _Where;
 }
 
 /// <summary>
@@ -251,8 +245,7 @@ return result;
 
 internal static unsafe PipeDataAllocator* PassThroughBbs(PipeDataAllocator* self, PipeDataAllocator* _Al)
 {
-PipeDataAllocator* result = self;
-return result;
+return self;
 }
 
 [SpecialName]
@@ -298,9 +291,7 @@ else
 smaller = _Left;
 }
 
-int* result = smaller;
-
-return result;
+return smaller;
 }
 
 internal static unsafe PipeDataAllocatorBase* EmplacePipeDataOne(PipeDataAllocatorBase* pair, std._One_then_variadic_args_t tag, PipeDataAllocator* _Val1)
@@ -328,26 +319,22 @@ ReallocatePipeData(vector, _Newcapacity);
 
 internal static unsafe ulong PipeDataMaxSize(PipeDataAllocator* allocator)
 {
-ulong result = 384307168202282325L;
-return result;
+return 384307168202282325L;
 }
 
 internal static unsafe CALBELOR.KundenPlugin.Piping.PipeData* PassThroughPipeData(CALBELOR.KundenPlugin.Piping.PipeData* _Arg)
 {
-CALBELOR.KundenPlugin.Piping.PipeData* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe PipeDataAllocator* PassThroughBbsArg(PipeDataAllocator* _Arg)
 {
-PipeDataAllocator* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe CALBELOR.KundenPlugin.Piping.PipeData** PassThroughPipeDataPtr(CALBELOR.KundenPlugin.Piping.PipeData** _Arg)
 {
-CALBELOR.KundenPlugin.Piping.PipeData** result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe CALBELOR.KundenPlugin.Piping.PipeData* DerefPipeDataIterator(CALBELOR.KundenPlugin.Piping.PipeData** _It)
@@ -364,8 +351,7 @@ return result;
 
 internal static unsafe CALBELOR.KundenPlugin.Piping.PipeData* PassThroughPipeDataPointer(CALBELOR.KundenPlugin.Piping.PipeData* _Ptr)
 {
-CALBELOR.KundenPlugin.Piping.PipeData* result = _Ptr;
-return result;
+return _Ptr;
 }
 
 internal static unsafe void DestroyPipeDataAt(PipeDataAllocator* allocator, CALBELOR.KundenPlugin.Piping.PipeData* _Ptr)
@@ -433,8 +419,7 @@ return result;
 
 internal static unsafe CALBELOR.KundenPlugin.Piping.PipeData** PassThroughPipeDataIter(CALBELOR.KundenPlugin.Piping.PipeData** _Arg)
 {
-CALBELOR.KundenPlugin.Piping.PipeData** result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe void DestroyPipeData(CALBELOR.KundenPlugin.Piping.PipeData* _Location)
@@ -468,14 +453,12 @@ return result;
 
 internal static unsafe CALBELOR.KundenPlugin.Piping.PipeData* PassThroughPipeDataA(CALBELOR.KundenPlugin.Piping.PipeData* _Arg)
 {
-CALBELOR.KundenPlugin.Piping.PipeData* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe CALBELOR.KundenPlugin.Piping.PipeData* PassThroughPipeDataB(CALBELOR.KundenPlugin.Piping.PipeData* _Arg)
 {
-CALBELOR.KundenPlugin.Piping.PipeData* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe void ConstructPipeDataFromValue(PipeDataAllocator* allocator, CALBELOR.KundenPlugin.Piping.PipeData* _Ptr, CALBELOR.KundenPlugin.Piping.PipeData* source)
@@ -485,8 +468,7 @@ CopyPipeDataToLocation(_Ptr, PassThroughPipeDataB(source));
 
 internal static unsafe CALBELOR.KundenPlugin.Piping.PipeData* PassThroughPipeDataC(CALBELOR.KundenPlugin.Piping.PipeData* _Arg)
 {
-CALBELOR.KundenPlugin.Piping.PipeData* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe void ConstructPipeDataMoved(PipeDataAllocator* allocator, CALBELOR.KundenPlugin.Piping.PipeData* _Ptr, CALBELOR.KundenPlugin.Piping.PipeData* source)
@@ -514,8 +496,7 @@ internal static unsafe void delete(void* memory, void* place, PipeDataPlacement.
 
 internal static unsafe void* PlacementNew(ulong size, void* _Where, PipeDataPlacement.__clr_placement_new_t tag)
 {
-void* result = _Where;
-return result;
+return _Where;
 }
 
 internal static unsafe void ReleaseBbzBuffer(PipeDataGuard* guard)
@@ -549,8 +530,7 @@ internal static unsafe void delete(void* memory, void* place, GuardPlacement.__c
 
 internal static unsafe void* PlacementNew(ulong size, void* _Where, GuardPlacement.__clr_placement_new_t tag)
 {
-void* result = _Where;
-return result;
+return _Where;
 }
 
 [return: MarshalAs(UnmanagedType.U1)]
@@ -628,16 +608,14 @@ return result;
 internal static unsafe Path3DIterator* BeginPath3DIterator(Path3DVector* vector, Path3DIterator* iterator)
 {
 InitPath3DBeginIterator(vector, iterator);
-Path3DIterator* result = iterator;
-return result;
+return iterator;
 }
 
 internal static unsafe Path3DIterator* EndPath3DIterator(Path3DVector* vector, Path3DIterator* iterator)
 {
 // The end iterator points past the last element.
 SetPath3DIteratorParts(iterator, (Allplan.Geometry.Path3D*)((long*)vector)[1], (std._Container_base0*)vector);
-Path3DIterator* result = iterator;
-return result;
+return iterator;
 }
 
 internal static unsafe void PushBackPath3D(Path3DVector* vector, Allplan.Geometry.Path3D* _Val)
@@ -712,8 +690,7 @@ DeallocateBytes((void*)_Ptr, _Count * 16L);
 internal static unsafe Path3DContainer* ConstructBcdFromContainer(Path3DContainer* container, CurveVector* _Cont)
 {
 InitBcdFromContainer(container, _Cont);
-Path3DContainer* result = container;
-return result;
+return container;
 }
 
 internal static unsafe Allplan.Geometry.Path3D* DerefPath3DIterator(Path3DIterator* _It)
@@ -738,14 +715,12 @@ return result;
 
 internal static unsafe Path3DContainer* PassThroughBcdOffset(Path3DContainer* _It, long _Off)
 {
-Path3DContainer* result = _It;
-return result;
+return _It;
 }
 
 internal static unsafe Allplan.Geometry.ICurve3D** PassThroughCurvePointer(Allplan.Geometry.ICurve3D** _Arg)
 {
-Allplan.Geometry.ICurve3D** result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe CurveAllocatorBase* ConstructViDefault(CurveAllocatorBase* allocator, std._Zero_then_variadic_args_t tag)
@@ -757,8 +732,7 @@ return allocator;
 
 internal static unsafe Path3DBufferAllocator* PassThroughBci(Path3DBufferAllocator* _Arg)
 {
-Path3DBufferAllocator* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe Allplan.Geometry.Path3D* ExchangePath3DPointer(Allplan.Geometry.Path3D** _Val, void** _New_val)
@@ -795,26 +769,22 @@ return pair;
 
 internal static unsafe Path3DAllocator* PassThroughBch(Path3DAllocator* _Val)
 {
-Path3DAllocator* result = _Val;
-return result;
+return _Val;
 }
 
 internal static unsafe Path3DVectorBase* PassThroughBck(Path3DVectorBase* _Val)
 {
-Path3DVectorBase* result = _Val;
-return result;
+return _Val;
 }
 
 internal static unsafe JcHandle* PassThroughJc(JcHandle* _Val)
 {
-JcHandle* result = _Val;
-return result;
+return _Val;
 }
 
 internal static unsafe Path3DAllocator* PassThroughBchAlt(Path3DAllocator* _Val)
 {
-Path3DAllocator* result = _Val;
-return result;
+return _Val;
 }
 
 [SpecialName]
@@ -825,14 +795,12 @@ return self;
 
 internal static unsafe Path3DContainer* PassThroughBcd(Path3DContainer* container)
 {
-Path3DContainer* result = container;
-return result;
+return container;
 }
 
 internal static unsafe Path3DContainer* PassThroughBcdAlt(Path3DContainer* container)
 {
-Path3DContainer* result = container;
-return result;
+return container;
 }
 
 internal static unsafe Path3DContainer* AssignCurveToBcd(Path3DContainer* container, Allplan.Geometry.ICurve3D** _Val)
@@ -864,8 +832,7 @@ internal static unsafe void ResetPath3DIteratorRange(Path3DIterator* _First, Pat
 
 internal static unsafe Allplan.Geometry.Path3D* PassThroughPath3D(Allplan.Geometry.Path3D* _Ptr)
 {
-Allplan.Geometry.Path3D* result = _Ptr;
-return result;
+return _Ptr;
 }
 
 internal static unsafe Allplan.Geometry.ICurve3D** DerefCurveIterator(Allplan.Geometry.ICurve3D*** _It)
@@ -876,32 +843,27 @@ return result;
 
 internal static unsafe Allplan.Geometry.ICurve3D** PassThroughCurvePointerAlt(Allplan.Geometry.ICurve3D** _Arg)
 {
-Allplan.Geometry.ICurve3D** result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe Allplan.Geometry.Path3D* PassThroughPath3DValue(Allplan.Geometry.Path3D* _Arg)
 {
-Allplan.Geometry.Path3D* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe Path3DBufferAllocator* PassThroughBciAlt(Path3DBufferAllocator* _Arg)
 {
-Path3DBufferAllocator* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe Allplan.Geometry.Path3D** PassThroughPath3DPointer(Allplan.Geometry.Path3D** _Arg)
 {
-Allplan.Geometry.Path3D** result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe Allplan.Geometry.Path3D* PassThroughPath3DPtr(Allplan.Geometry.Path3D* _Ptr)
 {
-Allplan.Geometry.Path3D* result = _Ptr;
-return result;
+return _Ptr;
 }
 
 internal static unsafe void DestroyPath3DAt(Path3DBufferAllocator* allocator, Allplan.Geometry.Path3D* _Ptr)
@@ -911,8 +873,7 @@ DestroyPath3D(_Ptr);
 
 internal static unsafe CurveVector* PassThroughSo(CurveVector* _Val)
 {
-CurveVector* result = _Val;
-return result;
+return _Val;
 }
 
 internal static unsafe void ResetCurveRange(CurveVector* vector, Allplan.Geometry.ICurve3D** first, Allplan.Geometry.ICurve3D** last)
@@ -988,8 +949,7 @@ return result;
 internal static unsafe ulong Path3DMaxSize(Path3DBufferAllocator* allocator)
 {
 // Largest count whose 16-byte elements still fit in 64 bits of bytes.
-ulong result = 1152921504606846975L;
-return result;
+return 1152921504606846975L;
 }
 
 internal static unsafe Path3DBufferAllocator* CastBcjToBciAlt(Path3DAllocatorBase* allocator)
@@ -1000,8 +960,7 @@ return result;
 
 internal static unsafe Path3DContainer* PassThroughBcdArg(Path3DContainer* _Arg)
 {
-Path3DContainer* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe void AssignCurveAt(Allplan.Geometry.ICurve3D** _Obj, Allplan.Geometry.ICurve3D** source)
@@ -1067,8 +1026,7 @@ return result;
 
 internal static unsafe Allplan.Geometry.ICurve3D** PassThroughCurveArg(Allplan.Geometry.ICurve3D** _Val)
 {
-Allplan.Geometry.ICurve3D** result = _Val;
-return result;
+return _Val;
 }
 
 internal static unsafe Allplan.Geometry.ICurve3D** ConstructCurveFromPointer(Allplan.Geometry.ICurve3D** _Location, Allplan.Geometry.ICurve3D** source)
@@ -1090,14 +1048,12 @@ return result;
 
 internal static unsafe Allplan.Geometry.Path3D** PassThroughPath3DPointerAlt(Allplan.Geometry.Path3D** _Arg)
 {
-Allplan.Geometry.Path3D** result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe Allplan.Geometry.Path3D* PassThroughPath3DArg(Allplan.Geometry.Path3D* _Arg)
 {
-Allplan.Geometry.Path3D* result = _Arg;
-return result;
+return _Arg;
 }
 
 internal static unsafe void ConstructPath3DFromRkj(Path3DBufferAllocator* allocator, Allplan.Geometry.Path3D* _Ptr, Allplan.Geometry.Path3D* source)
@@ -1130,8 +1086,7 @@ internal static unsafe void delete(void* memory, void* place, PathPlacement.__cl
 
 internal static unsafe void* PlacementNew(ulong size, void* _Where, PathPlacement.__clr_placement_new_t tag)
 {
-void* result = _Where;
-return result;
+return _Where;
 }
 
 internal static unsafe eStdReturn HandleSelectMouseMessage(CALBELOR.KundenPlugin.SelectHandler* handler, int MouseMsg, CStdPoint2D* Pnt, strAddMsgInfo* pMsgInfo)
@@ -1168,8 +1123,7 @@ internal static unsafe void delete(void* memory, void* place, SelectPlacement.__
 
 internal static unsafe void* PlacementNew(ulong size, void* _Where, SelectPlacement.__clr_placement_new_t tag)
 {
-void* result = _Where;
-return result;
+return _Where;
 }
 
 internal static unsafe WpfDialogNativeControllerOptions* ApplyDialogOptions(WpfDialogNativeControllerOptions* options)
