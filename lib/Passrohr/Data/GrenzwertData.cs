@@ -26,8 +26,8 @@ namespace Passrohr.Data
             {
                 using (var reader = new CsvReader<LengthRangeData>(Path.Combine(path, "Laenge.csv")))
                 {
-                    var result = await reader.ReadCsv();
-                    LengthRanges = result;
+                    LengthRanges = await reader.ReadCsv();
+
                 }
             }).Wait();
         }

@@ -33,7 +33,7 @@ namespace Passrohr.Data
                     manufacturingPlant,
                     pipeType);
 
-            READ_FILES.Clear();
+            readFiles.Clear();
             DNs.Load(System.IO.Path.Combine(Path, "Rohre"));
             GrenzwertData.Load(System.IO.Path.Combine(Path, "Grenzwerte"));
 
@@ -60,19 +60,19 @@ namespace Passrohr.Data
         /// Cache keyed by type and diameter folder; Load clears it, so a pipe type change reads the
         /// new folder.
         /// </summary>
-        private static Dictionary<(int, string), PassrohrFiles> READ_FILES = new Dictionary<(int, string), PassrohrFiles>();
+        private static Dictionary<(int, string), PassrohrFiles> readFiles = new Dictionary<(int, string), PassrohrFiles>();
 
         public static Re2File GetRe2File(int type, string diameter, FileType fileType)
         {
             // First request for a key reads the whole diameter folder; later ones reuse it.
-            if (!READ_FILES.ContainsKey((type, diameter)))
+            if (!readFiles.ContainsKey((type, diameter)))
             {
                 var newFile = new PassrohrFiles();
                 newFile.Load(System.IO.Path.Combine(Path, "Rohre", diameter));
-                READ_FILES.Add((type, diameter), newFile);
+                readFiles.Add((type, diameter), newFile);
             }
 
-            var files = READ_FILES[(type, diameter)];
+            var files = readFiles[(type, diameter)];
             return files.GetFile(fileType);
         }
     }

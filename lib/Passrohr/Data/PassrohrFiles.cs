@@ -34,32 +34,33 @@ namespace Passrohr.Data
 
         public Re2File GetFile(FileType type)
         {
-            string info = null;
+            string fileName = null;
 
             if (type == FileType.BL_R)
             {
                 // Takes the first file name starting with "BL-R"; the match is case-sensitive.
-                info = Re2Files.Keys.FirstOrDefault(x => x.StartsWith("BL-R"));
+                fileName = Re2Files.Keys.FirstOrDefault(x => x.StartsWith("BL-R"));
             }
             else
             {
-                var typeInfo = type.GetAttributeOfType<Common.ManholeUtil.PathAttribute>();
+                var pathAttribute = type.GetAttributeOfType<Common.ManholeUtil.PathAttribute>();
 
-                if (typeInfo != null)
+                if (pathAttribute != null)
                 {
-                    info = typeInfo.Path;
+                    fileName = pathAttribute.Path;
                 }
             }
 
             // No match or no PathAttribute yields null rather than an exception.
-            if (info == null)
+            if (fileName == null)
             {
                 return null;
             }
 
-            info = info.ToLower();
+            fileName = fileName.ToLower();
             // Case-insensitive match, so "Glocke" finds a file named glocke.re2.
-            var file = Re2Files.FirstOrDefault(x => x.Key.ToLower().Equals(info)).Value;
+            var file = Re2Files.FirstOrDefault(x => x.Key.ToLower().Equals(fileName)).Value;
+
             // Returns a clone so callers cannot change the cached file.
             return file?.Clone();
         }
