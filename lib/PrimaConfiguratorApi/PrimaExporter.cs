@@ -75,11 +75,11 @@ namespace PrimaConfiguratorApi
                 {
                     // Outlet connections count as outlets here, so this total and the outlet
                     // entries below include them.
-                    return manhole.Base.Connections.Count(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.Outlet) || ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.MainOutlet));
+                    return manhole.Base.Connections.Count(x => x.ConnectionType.Equals(ConnectionType.Outlet) || x.ConnectionType.Equals(ConnectionType.MainOutlet));
                 }),
                 new FunctionDescriptor("Anzahl_der_Zulaeufe", (model) =>
                 {
-                    return manhole.Base.Connections.Count(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.Inlet));
+                    return manhole.Base.Connections.Count(x => x.ConnectionType.Equals(ConnectionType.Inlet));
                 }),
 
                 new MultiEntryDescriptor((model) =>
@@ -88,7 +88,7 @@ namespace PrimaConfiguratorApi
                     // The index passed on is the position within this filtered list, and it only
                     // shapes names for Inlet connections, so outlet names come from the type
                     // alone.
-                    var connections = model.Base.Connections.Where(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.Outlet) || ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.MainOutlet)).ToList();
+                    var connections = model.Base.Connections.Where(x => x.ConnectionType.Equals(ConnectionType.Outlet) || x.ConnectionType.Equals(ConnectionType.MainOutlet)).ToList();
                     for(int i = 0; i < connections.Count(); i++)
                     {
                         list.AddRange(GetConnectionMapping(connections.ElementAt(i), i));
@@ -102,7 +102,7 @@ namespace PrimaConfiguratorApi
                     var list = new List<Entry>(); var mainInlet = GetConnectionMapping(model.Base.MainInlet, 0);
                     list.AddRange(mainInlet);
 
-                    var connections = model.Base.Connections.Where(x => ((ConnectionModel)x).ConnectionType.Equals(ConnectionType.Inlet)).ToList();
+                    var connections = model.Base.Connections.Where(x => x.ConnectionType.Equals(ConnectionType.Inlet)).ToList();
                     for(int i = 0; i < connections.Count(); i++)
                     {
                         list.AddRange(GetConnectionMapping(connections.ElementAt(i), i));
@@ -123,10 +123,10 @@ namespace PrimaConfiguratorApi
                 {
                     // Drop of the berm from wall to centre: half the base diameter times the
                     // gradient in percent, e.g. 1000 / 2 * 10 / 100 = 50.
-                    var tmp = (model.Base.Diameter/2d) * model.Base.BermGradient/100d;
+                    var bermDrop = (model.Base.Diameter/2d) * model.Base.BermGradient/100d;
                     // Rounded to two decimals so small floating-point remainders do not reach the
                     // export.
-                    return Math.Round(model.Base.BermHeight + model.Base.BanquetRaise - tmp, 2);
+                    return Math.Round(model.Base.BermHeight + model.Base.BanquetRaise - bermDrop, 2);
                 }),
                 new SimpleDescriptor("Anzahl_der_Gerinneteile", defaults.GetAnzahlDerGerinneteile()),
 
@@ -157,7 +157,7 @@ namespace PrimaConfiguratorApi
                     double height = model.Base.Height;
                     double bermTotal = model.Base.BermHeight + model.Base.BanquetRaise;
                     double bottom = model.Base.Bottom;
-                    double baseDiameterRaise = model.Base.BaseThicknessRaise;
+                    double baseThicknessRaise = model.Base.BaseThicknessRaise;
                     double sleeveHeightTop = model.Base.SleeveHeightTop;
                     if(ManholeType.CREMA.Equals(model.ManholeType))
                     {
@@ -168,10 +168,11 @@ namespace PrimaConfiguratorApi
 
                     // Keeps only core heights that leave more than 40 of clearance after berm,
                     // bottom, base raise and top sleeve are taken from the full height.
-                    var result = model.Base.Type.GetStahlkernhoheDict().Where(x => height - bermTotal - bottom - baseDiameterRaise - sleeveHeightTop - x - 40 > 0);
+                    var fittingHeights = model.Base.Type.GetStahlkernhoheDict().Where(x => height - bermTotal - bottom - baseThicknessRaise - sleeveHeightTop - x - 40 > 0);
                     // The appended 0 keeps Max from throwing when no core height fits, so 0 is
                     // exported in that case.
-                    return result.Append(0).Max();
+                    return fittingHeights.Append(0).Max();
+
                 }),
 
                 new SimpleDescriptor("Gesamtschachthoehe_Styro", manhole.Base.Height)

@@ -11,31 +11,31 @@ namespace PrimaConfiguratorApi.Descriptors
     /// </summary>
     internal class FunctionDescriptor : IDescriptor
     {
-        private readonly string Idenfier;
+        private readonly string Identifier;
         private readonly Func<ManholeModel, string> Function;
 
         public FunctionDescriptor(string identifier, Func<ManholeModel, string> func)
         {
-            Idenfier = identifier;
+            Identifier = identifier;
             Function = func;
         }
 
         public FunctionDescriptor(string identifier, Func<ManholeModel, int> func)
         {
-            Idenfier = identifier;
+            Identifier = identifier;
             Function = (model) => func.Invoke(model).ToString();
         }
 
         public FunctionDescriptor(string identifier, Func<ManholeModel, double> func)
         {
-            Idenfier = identifier;
+            Identifier = identifier;
             // Invariant culture keeps a dot as the decimal separator whatever the machine culture.
             Function = (model) => func.Invoke(model).ToString(CultureInfo.InvariantCulture);
         }
 
         public FunctionDescriptor(string identifier, Func<ManholeModel, Boolean> func)
         {
-            Idenfier = identifier;
+            Identifier = identifier;
             // Booleans are written as "True" and "False", the same text used by Entry and
             // SimpleDescriptor.
             Function = (model) => func.Invoke(model) ? "True" : "False";
@@ -43,7 +43,7 @@ namespace PrimaConfiguratorApi.Descriptors
 
         public IEnumerable<Entry> GetEntries(ManholeModel model)
         {
-            return new List<Entry>() { new Entry(Idenfier, Function.Invoke(model)) };
+            return new List<Entry>() { new Entry(Identifier, Function.Invoke(model)) };
         }
     }
 }

@@ -12,28 +12,28 @@ namespace PrimaConfiguratorApi.Descriptors
         private readonly string Identifier;
         private readonly string Value;
 
-        public SimpleDescriptor(string identifer, string value)
+        public SimpleDescriptor(string identifier, string value)
         {
-            Identifier = identifer;
+            Identifier = identifier;
             Value = value;
         }
 
-        public SimpleDescriptor(string identifer, int value)
+        public SimpleDescriptor(string identifier, int value)
         {
-            Identifier = identifer;
+            Identifier = identifier;
             Value = value.ToString();
         }
 
-        public SimpleDescriptor(string identifer, double value)
+        public SimpleDescriptor(string identifier, double value)
         {
-            Identifier = identifer;
+            Identifier = identifier;
             // Converted with invariant culture so decimals match those in computed entries.
             Value = value.ToString(CultureInfo.InvariantCulture);
         }
 
-        public SimpleDescriptor(string identifer, bool value)
+        public SimpleDescriptor(string identifier, bool value)
         {
-            Identifier = identifer;
+            Identifier = identifier;
             Value = value ? "True" : "False";
         }
 
