@@ -22,9 +22,9 @@ namespace BrideBex.Common.EventFacade {
             // Runs every callback synchronously on the UI dispatcher, blocking the caller until
             // all finish; needs a running WPF Application.
             Application.Current.Dispatcher.Invoke(() => {
-                foreach (var f in actions) {
+                foreach (var callback in actions) {
                     // Null callbacks may be registered; they are skipped here.
-                    f?.Invoke(payload);
+                    callback?.Invoke(payload);
                 }
             });
         }
@@ -62,8 +62,8 @@ namespace BrideBex.Common.EventFacade {
                 return;
             var actions = Callbacks[type];
             Application.Current.Dispatcher.Invoke(() => {
-                foreach (var f in actions) {
-                    f?.Invoke(payload);
+                foreach (var callback in actions) {
+                    callback?.Invoke(payload);
                 }
             });
         }
