@@ -17,15 +17,16 @@ namespace BrideBex.Common.Data
                 .Select(x => new DirectoryInfo(x));
             // Entries present both in the collection and on disk stay, those missing from disk are
             // removed, and only new paths are added, so bound views see the smallest change.
-            var to_delete = Directories.Intersect(data, new DirectoryCompare()).ToList();
-            var save = Directories.Except(to_delete).ToList();
+            var kept = Directories.Intersect(data, new DirectoryCompare()).ToList();
+            var removed = Directories.Except(kept).ToList();
             var insert = data.Except(Directories, new DirectoryCompare()).ToList();
-            foreach (var i in save)
+            foreach (var directory in removed)
             {
                 // Directories, Path and Loaded are all touched from the calling thread, so a
                 // UI-bound collection must be loaded on its owning thread.
                 if (Directories.Count > 0)
-                    Directories.Remove(i);
+                    Directories.Remove(directory);
+
             }
             if (insert.Count() > 0)
             {

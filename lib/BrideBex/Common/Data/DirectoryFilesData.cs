@@ -32,13 +32,14 @@ namespace BrideBex.Common.Data
             var data = Directory.GetFiles(path, SearchPattern, SearchOption).Select(x => new FileInfo(x));
             // Files already listed and still on disk keep their FileInfo, so any cached size or
             // time on it is not refreshed.
-            var to_delete = Files.Intersect(data, new FileCompare()).ToList();
-            var save = Files.Except(to_delete).ToList();
+            var kept = Files.Intersect(data, new FileCompare()).ToList();
+            var removed = Files.Except(kept).ToList();
             var insert = data.Except(Files, new FileCompare()).ToList();
-            foreach (var i in save)
+            foreach (var file in removed)
             {
                 if (Files.Count > 0)
-                    Files.Remove(i);
+                    Files.Remove(file);
+
             }
             if (insert.Count() > 0)
             {

@@ -81,13 +81,12 @@ namespace BrideBex.Common.Data.CadFiles
                 {
                     // Only Y is kept, already scaled; a later marker line overwrites an earlier
                     // one, and a missing one leaves 0.
-                    var sleeveHeightTop = new Re2Point(line, convertToMM);
-                    this.sleeveHeightTop = sleeveHeightTop.Y;
+                    this.sleeveHeightTop = new Re2Point(line, convertToMM).Y;
                 }
                 else if (line.Contains("Muffe Bottom"))
                 {
-                    var sleeveHeightBottom = new Re2Point(line, convertToMM);
-                    this.sleeveHeightBottom = sleeveHeightBottom.Y;
+                    this.sleeveHeightBottom = new Re2Point(line, convertToMM).Y;
+
                 }
                 else
                 {

@@ -15,7 +15,7 @@ namespace BrideBex.Common.Data.Reader
 		readonly StreamReader StreamReader;
 		readonly FileStream FileStream;
 		readonly char Delimiter;
-		bool isDiposed = false;
+		bool isDisposed = false;
 
 		public CsvReader(string path, char delimiter = ';')
 		{
@@ -45,7 +45,7 @@ namespace BrideBex.Common.Data.Reader
 		public void Dispose()
 		{
 			// The flag makes repeated Dispose calls a no-op.
-			if (isDiposed)
+			if (isDisposed)
 			{
 				return;
 			}
@@ -57,7 +57,7 @@ namespace BrideBex.Common.Data.Reader
 			{
 				FileStream.Dispose();
 			}
-			isDiposed = true;
+			isDisposed = true;
 		}
 
 		/// <summary>
@@ -311,8 +311,8 @@ namespace BrideBex.Common.Data.Reader
 			try
 			{
 				System.Reflection.PropertyInfo prop = attribute.Property;
-				Type valType = prop.PropertyType;
 				prop.SetValue(parent, obj);
+
 			}
 			catch (Exception) { }
 		}

@@ -181,8 +181,6 @@ namespace BrideBex.Common.Data
                 string header = "";
                 foreach (var pair in headerProps)
                 {
-                    PropertyInfo property = pair.Key;
-                    int index = pair.Value.Index;
                     header += $"{pair.Value.Header}{delimiter}";
                 }
                 // Group columns follow, by the header names of the last load.
@@ -196,8 +194,8 @@ namespace BrideBex.Common.Data
                     foreach (var pair in headerProps)
                     {
                         PropertyInfo property = pair.Key;
-                        int index = pair.Value.Index;
                         content = $"{content}{property.GetValue(data)}{delimiter}";
+
                     }
                     foreach (var pair in groupProps)
                     {

@@ -35,9 +35,10 @@ namespace BrideBex.Common.Data.CadFiles
         /// </summary>
         public Profile(Profile obj)
         {
-            foreach (Re2Point it in obj.ProfilePoints)
+            foreach (Re2Point point in obj.ProfilePoints)
             {
-                this.ProfilePoints.Add(it);
+                this.ProfilePoints.Add(point);
+
             }
             this.minPoint = obj.MinPoint;
             this.maxPoint = obj.MaxPoint;
