@@ -27,7 +27,7 @@ namespace Common.Data.Base
             // The LINQ ordering is replaced by the later Sort with SleeveComparer, which decides
             // the final order; the dictionary keeps insertion order only as a side effect of
             // adding without removals.
-            var names = Directories.Select(x => x.Name).OrderBy(s => SleeveSortByStringFirst(s)).ThenBy(s => SleeveSortByNumberSecend(s)).ToList();
+            var names = Directories.Select(x => x.Name).OrderBy(s => SleeveSortByStringFirst(s)).ThenBy(s => SleeveSortByNumberSecond(s)).ToList();
             var comparer = new SleeveComparer();
             names.Sort(comparer);
             Sleeves.Clear();
@@ -95,7 +95,7 @@ namespace Common.Data.Base
         /// <summary>
         /// Example: "PE110" gives 110, "PP 12.5" gives 12.5; a name without a number gives 0.
         /// </summary>
-        internal static double SleeveSortByNumberSecend(string file)
+        internal static double SleeveSortByNumberSecond(string file)
         {
             // Get Sleeve-DN from input 
             var m = Regex.Match(file, SLEEVE_TYPE_REGEX).Value;

@@ -368,9 +368,9 @@ namespace Common.Model.Durchlaufschacht
         {
             get
             {
-                double anchorPositon = Common.Data.Extensions.AnchorPositionExtension.GetAnchorPosition("Durchlaufschacht", this.Type, "glocke_abstand");
+                double anchorPosition = Common.Data.Extensions.AnchorPositionExtension.GetAnchorPosition("Durchlaufschacht", this.Type, "glocke_abstand");
 
-                return this.EinlaufOffsetX + anchorPositon + this.BellHeight;
+                return this.EinlaufOffsetX + anchorPosition + this.BellHeight;
             }
         }
 
@@ -382,9 +382,9 @@ namespace Common.Model.Durchlaufschacht
         {
             get
             {
-                double anchorPositon = Common.Data.Extensions.AnchorPositionExtension.GetAnchorPosition("Durchlaufschacht", this.Type, "rand_abstand");
+                double anchorPosition = Common.Data.Extensions.AnchorPositionExtension.GetAnchorPosition("Durchlaufschacht", this.Type, "rand_abstand");
 
-                return this.AuslaufOffsetX - anchorPositon;
+                return this.AuslaufOffsetX - anchorPosition;
             }
         }
 
