@@ -28,7 +28,9 @@ namespace Common.UserSettings
         /// </summary>
         public AppSettings GetSettings()
         {
-            return GetOfficeSettings();
+            var officeSettings = GetOfficeSettings();
+            return officeSettings;
+
         }
 
         private AppSettings GetOfficeSettings()
